@@ -1,0 +1,18 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace albelix.Xml
+{
+	[ComVisible(true)]
+	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
+	[Guid("F4D7FDDD-9C9E-4cfc-AEAE-1F0C79DE7940")]
+	public interface IRecess
+	{
+		[DispId(1)]
+		string Name { get; set; }
+		[DispId(2)]
+		string Description { get; set; }
+		[DispId(3)]
+		IContourPoint AddPoint(double _x, double _y, double _z);
+	}
+}

@@ -1,0 +1,27 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace albelix.Xml
+{
+	public enum ReinforcementType
+	{
+		Lat = 1,
+		Long = 2,
+		Girder = 3
+	}
+
+	[ComVisible(true)]
+	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
+	[Guid("671C0E54-78EE-4464-B668-F6A7891F5E35")]
+	public interface IReinforcement : IObject
+	{
+		[DispId(1)]
+		string Name { get; set; }
+		[DispId(2)]
+		bool Fixed { get; set; }
+		[DispId(3)]
+		IRebar AddRebar(int _quantity, int _diameter, double _length);
+		[DispId(4)]
+		IGirder AddGirder(string _description, int _quantity, int _diameter, double _length);
+	}
+}

@@ -1,0 +1,10 @@
+namespace albelix.Xml
+{
+	public enum LayoutSide
+	{
+		LeftToRight = 0,
+		RightToLeft = 1,
+		Middle = 2,
+		MiddlePlate = 3
+	}
+}

@@ -1,0 +1,7 @@
+namespace albelix.Xml
+{
+	public enum PileGroupMethod
+	{
+		Neighbor = 1
+	}
+}
