@@ -127,10 +127,16 @@ namespace melrorio
             return null;
         }
 
-        public static T ToEnum<T>(string text, T defaultValue) where T : struct
+        public static T ToEnum<T>(this string text, T defaultValue) where T : struct
         {
             T value;
             return Enum.TryParse(text, true, out value) && Enum.IsDefined(typeof(T), value) ? value : defaultValue;
+        }
+
+        public static T? ToNullableEnum<T>(this string text) where T : struct
+        {
+            T value;
+            return Enum.TryParse(text, true, out value) && Enum.IsDefined(typeof(T), value) ? value : (T?)null;
         }
 
         public static CultureInfo ToCultureInfo(string name)
