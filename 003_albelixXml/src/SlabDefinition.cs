@@ -620,8 +620,8 @@ namespace albelix.Xml
 
             supplement.Name = _name;
             supplement.Description = _description;
-            supplement.Quantity = _quantity;
-            supplement.Length = _length;
+            ((ISupplement)supplement).Quantity = _quantity;
+            ((ISupplement)supplement).Length = _length;
             m_supplements.Add(supplement);
 
             return supplement;

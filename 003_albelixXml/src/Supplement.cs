@@ -452,7 +452,7 @@ namespace albelix.Xml
 		public void AddContour( IContour contour ) {
 			if ( contour.GetCount() > 2 ) {
 				this.InitContours();
-				m_contours.Add( contour );
+				m_contours.Add( (Contour)contour );
 			}
 		}
 
