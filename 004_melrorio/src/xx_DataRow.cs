@@ -8,7 +8,6 @@ using melrorio.Components;
 using System.Windows.Forms;
 using melrorio.Controls;
 using melrorio.Adapters;
-using melrorio.Binding;
 using melrorio.Model.Cultures;
 
 namespace melrorio

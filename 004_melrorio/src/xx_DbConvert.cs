@@ -640,7 +640,7 @@ namespace melrorio
                 {
                     DateTime date = (DateTime)value;
                     // necessary for adding miliseconds to sql expression
-                    string dateTime = string.Format("{0}.{1}", date.ToString(CultureInfo.InvariantCulture), date.Millisecond);
+                    string dateTime = string.Format("{0}.{1:000}", date.ToString(CultureInfo.InvariantCulture), date.Millisecond);
                     result = string.Format("[{0}] {1} #{2}#", valueMember, _operator, dateTime);
                 }
                 else if (value.GetType() == typeof(short) || value.GetType() == typeof(int) || value.GetType() == typeof(long))
