@@ -155,6 +155,14 @@ namespace melrorio
             return IsCoDirectional(v, new xx_GeTol());
         }
 
+        public void TransformBy(xx_GeMatrix3d trans)
+        {
+            xx_GeVector3d v = trans.Transform(this);
+            this.m_x = v.X;
+            this.m_y = v.Y;
+            this.m_z = v.Z;
+        }
+
         public xx_GePoint3d asPoint3d()
         {
             return new xx_GePoint3d(m_x, m_y, m_z);

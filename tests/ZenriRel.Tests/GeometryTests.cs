@@ -1,5 +1,6 @@
 using System;
 using melrorio;
+using melrorio.Dimensioning;
 using Xunit;
 
 namespace ZenriRel.Tests
@@ -54,6 +55,19 @@ namespace ZenriRel.Tests
             line.TransformBy(xx_GeMatrix3d.Translation(new xx_GeVector3d(0, 3, 0)) * xx_GeMatrix3d.Scale(2));
             Assert.Equal(new xx_GePoint3d(4, 3, 0), line.EndPt);
             Assert.Equal(new xx_GePoint3d(2, 3, 0), line.GetClosestPointTo(new xx_GePoint3d(2, 7, 0)));
+        }
+
+        [Fact]
+        public void DimensionsForSquareSides()
+        {
+            xx_GePolygon square = Square(10);
+            square.Points.Insert(1, new xx_GePoint3d(5, 0, 0));
+            xx_DimensionGenerator generator = new xx_DimensionGenerator(square.GetGeExtents());
+            xx_GeLinearDimension[] dims = generator.GenerateContinuousDimensions(square.Points.ToArray());
+            Assert.Equal(4, dims.Length);
+            Assert.Equal(10, dims[0].GetLength(), 9);
+            Assert.Equal(new xx_GeVector3d(0, -1, 0), dims[0].Direction);
+            Assert.Equal(new xx_GeVector3d(1, 0, 0), dims[1].Direction);
         }
     }
 }

@@ -1,0 +1,10 @@
+namespace melrorio
+{
+    public enum ScaleType
+    {
+        Proportional,
+        NonProportional,
+        FitX,
+        FitY
+    }
+}
