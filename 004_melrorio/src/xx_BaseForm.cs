@@ -8,7 +8,7 @@ using System.Data;
 using System.Data.Common;
 using System.Reflection;
 using System.ComponentModel;
-using xx_Translate = melrorio.xx_Properties.Translate;
+using xx_Translate = melrorio.xx_Translate;
 using melrorio.Components;
 
 namespace melrorio

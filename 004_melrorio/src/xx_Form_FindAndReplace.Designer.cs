@@ -2,7 +2,7 @@
 
 namespace melrorio
 {
-    public partial class xx_Form_FindAndReplace
+    public partial class xx_FindDialog
     {
         private bool _DoNotFilterOn;
 

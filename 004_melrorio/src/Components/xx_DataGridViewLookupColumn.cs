@@ -125,7 +125,7 @@ namespace melrorio.Components
         {
             InitDataSourceHelper();
             return m_dataSourceHelper.FindDataSourceItem(value, member, exactMatch ?
-                xx_DataBindingHelper.xx_SearchMode.MatchExact : xx_DataBindingHelper.xx_SearchMode.MatchBegin);
+                xx_DataBindingHelper.xx_SearchMode.ExactMatch : xx_DataBindingHelper.xx_SearchMode.StartsWith);
         }
 
         //access to event 
