@@ -13,6 +13,7 @@ using melrorio;
 using melrorio.Settings.Legacy;
 using melrorio.Xml;
 using albelix.Xml;
+using Floor = Autodesk.Revit.DB.Floor;
 
 namespace ZenriRel.Revit
 {

@@ -8,7 +8,6 @@ using System.Windows.Media;
 using PushButton = Autodesk.Revit.UI.PushButton;
 using System.Windows.Forms;
 using MessageBox = System.Windows.Forms.MessageBox;
-using albelix.Settings;
 using System.Reflection;
 using melrorio.Settings.Legacy;
 using System.Drawing;
