@@ -87,6 +87,10 @@ namespace melrorio{
             Fail(string.Format(message, value1, value2), errorCode);
         }
 
+        public static void Fail(string message, Exception ex) {
+            Fail(message, -1, ex);
+        }
+
         public static void Fail(string message, int errorCode, Exception ex) {
             Fail(message + "\n" + FormatException(ex), errorCode);
         }

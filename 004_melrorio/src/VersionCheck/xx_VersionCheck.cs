@@ -176,7 +176,7 @@ namespace melrorio.VersionCheck
           requestUrl.AppendFormat("&company={0}", companySpecificApplicationInfo.Company);
         }
 
-        HttpWebRequest request = WebRequest.Create(requestUrl.ToString()) as HttpWebRequest;
+        HttpWebRequest request = WebRequest.Create(xx_ServerUrl.Redirect(requestUrl.ToString())) as HttpWebRequest;
         request.Method = "GET";
         request.Accept = "application/json";
 

@@ -9,7 +9,7 @@ namespace melrorio.Authorisations.Web
 		private bool m_allowNewRegistration;
 
 		public xx_WebAuthHost(string url, bool allowNewRegistration) {
-			m_url = url;
+			m_url = xx_ServerUrl.Redirect(url);
 			m_allowNewRegistration = allowNewRegistration;
 		}
 

@@ -7,8 +7,8 @@ namespace melrorio.Authorisations.My.Offline
 {
     class xx_ActivationCode
     {
-        private static string ky = melrorio.Authorisations.My.Online.xx_Convert.Base64ToString("ACTIVATION_KEY_BASE64_PLACEHOLDER");
-        private static string IV = melrorio.Authorisations.My.Online.xx_Convert.Base64ToString("ACTIVATION_IV_BASE64_PLACEHOLDER");
+        private static string ky = xx_Convert.Base64ToString("ACTIVATION_KEY_BASE64_PLACEHOLDER");
+        private static string IV = xx_Convert.Base64ToString("ACTIVATION_IV_BASE64_PLACEHOLDER");
 
         private static string CODE_START_MARKER = "<-----";
         private static string CODE_END_MARKER = "----->";
@@ -19,7 +19,7 @@ namespace melrorio.Authorisations.My.Offline
             Models.xx_OfflineLicense[] offlineLicenses;
 
             activationCode = activationCode.Replace(CODE_START_MARKER, string.Empty).Replace(CODE_END_MARKER, string.Empty);
-            offlineLicenses = JsonConvert.DeserializeObject<List<Models.xx_OfflineLicense>>(Online.xx_Crypto.DecryptAES(ky, IV, activationCode, 128, 128, System.Security.Cryptography.PaddingMode.PKCS7)).ToArray();
+            offlineLicenses = JsonConvert.DeserializeObject<List<Models.xx_OfflineLicense>>(xx_Crypto.DecryptAES(ky, IV, activationCode, 128, 128, System.Security.Cryptography.PaddingMode.PKCS7)).ToArray();
 
             return offlineLicenses;
         }

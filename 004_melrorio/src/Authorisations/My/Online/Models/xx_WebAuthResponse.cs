@@ -1,5 +1,6 @@
 using System;
 using Newtonsoft.Json;
+using melrorio.Authorisations.Web;
 
 namespace melrorio.Authorisations.My.Online.Models
 {

@@ -1,0 +1,9 @@
+namespace melrorio.Interop
+{
+	public enum BrushEditType
+	{
+		Solid,
+		Hatch,
+		Bitmap
+	}
+}
