@@ -1,0 +1,9 @@
+namespace melrorio.DataTransformation
+{
+    public enum xx_ErrorTypes
+    {
+        Error,
+        Warning,
+        Message
+    }
+}

@@ -1,0 +1,76 @@
+using System;
+using System.Data;
+using System.Linq;
+using melrorio.DataTransformation;
+using Xunit;
+
+namespace ZenriRel.Tests
+{
+    public class TransformationTests
+    {
+        private static DataSet Source(params object[][] rows)
+        {
+            DataSet ds = new DataSet();
+            DataTable table = ds.Tables.Add("In");
+            table.Columns.Add("Name", typeof(string));
+            table.Columns.Add("Qty", typeof(string));
+            foreach (object[] row in rows)
+            {
+                table.Rows.Add(row);
+            }
+            return ds;
+        }
+
+        [Fact]
+        public void ModuleCopiesConvertsAndFiltersRows()
+        {
+            xx_ErrorOutputCollection errors = new xx_ErrorOutputCollection();
+            xx_Module module = new xx_Module("import", errors);
+            DataTable output = module.DsDestination.Tables.Add("Out");
+            output.Columns.Add("Name", typeof(string));
+            output.Columns.Add("Qty", typeof(int));
+            output.Columns.Add("Batch", typeof(string));
+            module.Variables.Add("Batch", "B1");
+
+            xx_Flow flow = new xx_Flow("rows", module);
+            flow.Source = new xx_DataSetSource(Source(new object[] { "a", "1" }, new object[] { "skip", "2" }, new object[] { "b", "12" }, new object[] { "c", "x" }), "In");
+            xx_ConditionTask condition = new xx_ConditionTask("Name <> 'skip'", "filter", flow);
+            xx_ConvertTask convert = new xx_ConvertTask("qty", flow, typeof(string), typeof(int));
+            convert.Mappings.Add(new xx_Mapping("Qty", "Count"));
+            xx_WriteDataSetTask write = new xx_WriteDataSetTask(module.DsDestination, "Out", "write", flow);
+            write.Mappings.Add(new xx_Mapping("Name", "Name"));
+            write.Mappings.Add(new xx_Mapping("Count", "Qty"));
+            write.Mappings.Add(new xx_Mapping(xx_Mapping.VARIABLES, "Batch", "Out", "Batch"));
+            flow.Source.StartTask = condition;
+            condition.NextTask = convert;
+            convert.NextTask = write;
+            xx_ModuleVersion version = new xx_ModuleVersion(new Version(1, 0));
+            version.Flows.Add(flow);
+            module.Versions.Add(version);
+
+            module.Execute(new Version(1, 0));
+
+            Assert.Equal(new[] { "a:1:B1", "b:12:B1" }, output.Rows.Cast<DataRow>().Select(r => r["Name"] + ":" + r["Qty"] + ":" + r["Batch"]));
+            Assert.Contains(errors.Collection, e => e.Number == 1623 && e.ErrorType == xx_ErrorTypes.Error);
+            Assert.False(module.IsExecuting);
+        }
+
+        [Fact]
+        public void MissingTablesAndMappingsAreReported()
+        {
+            xx_ErrorOutputCollection errors = new xx_ErrorOutputCollection();
+            xx_Module module = new xx_Module("import", errors);
+            xx_Flow flow = new xx_Flow("rows", module);
+            flow.Source = new xx_DataSetSource(Source(new object[] { "a", "1" }), "Other");
+            Assert.Null(flow.Source.ReadNext());
+
+            xx_NameValueCollection data = xx_DataSetSource.DataRowToNameValue(Source(new object[] { "a", "1" }).Tables[0].Rows[0]);
+            new xx_ConvertTask("qty", flow).Execute(data);
+            new xx_WriteDataSetTask(module.DsDestination, "Missing", "write", flow).Execute(data);
+
+            Assert.Equal(new[] { xx_ErrorTypes.Warning, xx_ErrorTypes.Error, xx_ErrorTypes.Error }, errors.Collection.Select(e => e.ErrorType).ToArray());
+            Assert.Equal(1602, errors.Collection[0].Number);
+            Assert.Equal(1614, errors.Collection[2].Number);
+        }
+    }
+}
