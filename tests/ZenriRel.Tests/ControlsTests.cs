@@ -9,6 +9,34 @@ namespace ZenriRel.Tests
 {
     public class ControlsTests
     {
+        public class Slab
+        {
+            public string Name { get; set; }
+            public double Length { get; set; }
+        }
+
+        [Fact]
+        public void GridSortsSortableBindingListRowsByClickedColumn()
+        {
+            using (Form form = new Form())
+            {
+                DataGridView grid = new DataGridView();
+                form.Controls.Add(grid);
+                xx_SortableBindingList<Slab> slabs = new xx_SortableBindingList<Slab>(new System.Collections.Generic.List<Slab>
+                {
+                    new Slab { Name = "B", Length = 2.5 }, new Slab { Name = "A", Length = 7 }, new Slab { Name = "C", Length = 1 }
+                });
+                grid.DataSource = slabs;
+                form.Show();
+                grid.Sort(grid.Columns["Length"], System.ComponentModel.ListSortDirection.Descending);
+                Assert.Equal("A", grid.Rows[0].Cells["Name"].Value);
+                Assert.Equal("C", grid.Rows[2].Cells["Name"].Value);
+                grid.Sort(grid.Columns["Name"], System.ComponentModel.ListSortDirection.Ascending);
+                Assert.Equal(new[] { "A", "B", "C" }, new[] { slabs[0].Name, slabs[1].Name, slabs[2].Name });
+                Assert.Equal("A", grid.Rows[0].Cells["Name"].Value);
+            }
+        }
+
         [Fact]
         public void UnitTextBoxShowsModelValueInDisplayUnitAndParsesTypedText()
         {
