@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using melrorio.Settings;
 
-namespace melrorio.ExtensionMethods
+namespace melrorio.Extensions
 {
     public static class xx_DictionaryExtensions
     {

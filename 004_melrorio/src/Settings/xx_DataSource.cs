@@ -38,6 +38,12 @@ namespace melrorio.Settings
 			m_cacheTime  = DateTime.Now;
 		}
 
+		protected xx_DataSource(xx_DataSource parent)
+			: this()
+		{
+			m_parent = parent;
+		}
+
 		#endregion
 
         #region Public properties

@@ -27,7 +27,7 @@ namespace melrorio.Settings
         }
 
         public xx_IniDataSource(xx_IniDataSource parent, string fileName)
-            : this()
+            : base(parent)
         {
             if (string.IsNullOrEmpty(fileName))
             {
