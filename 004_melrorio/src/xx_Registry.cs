@@ -608,7 +608,7 @@ namespace melrorio
             {
                 int top = ReadInt("top", form.Top);
                 int left = ReadInt("left", form.Left);
-                if (xx_WinFormUtil.IsOnScreen(top, left))
+                if (xx_WinFormUtil.IsOnScreen(left, top))
                 {
                     form.Top = top;
                     form.Left = left;
