@@ -27,7 +27,7 @@ namespace melrorio
 		{
 			get
 			{
-				return System.String.Format("melrorio.Interop, Version={0}, Culture=neutral, PublicKeyToken=c0abc9520e150114", typeof(xx_InteropWrapper).Assembly.GetName().Version);
+				return System.String.Format("melrorio.Interop, Version={0}, Culture=neutral, PublicKeyToken=null", typeof(xx_InteropWrapper).Assembly.GetName().Version);
 			}
 		}
 

@@ -91,7 +91,7 @@ namespace melrorio.SupportNotifications
 
 			String pxmlPath = String.Format(@"{0}{1}.pxml", Path.GetTempPath(), Guid.NewGuid().ToString());
 			xml.Write(pxmlPath);
-			if (method == xx_SupportNoticifactionDeliveryMethod.exMail)
+			if (method == xx_SupportNoticifactionDeliveryMethod.Email)
 			{
 				xx_InteropWrapper interopWrapper = new xx_InteropWrapper();
 				object objSender = interopWrapper.CreateMailMessage();
