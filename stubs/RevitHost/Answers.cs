@@ -29,7 +29,7 @@ namespace RevitHost
 
 		private void Answer(object sender, EventArgs e)
 		{
-			Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal);
+			Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal && !f.InvokeRequired);
 			if (form == null || !m_answered.Add(form))
 				return;
 			string answer = Count > 0 ? this[0] : "Cancel";

@@ -13,6 +13,8 @@ using LayoutSide = ZenriRel.Revit.CreateFloorPartsCmd.LayoutSide;
 
 namespace ZenriRel.Tests
 {
+    [CollectionDefinition("Revit", DisableParallelization = true)]
+    [Collection("Revit")]
     public class RevitTests
     {
         private static Host Model(params string[] lines)
