@@ -71,7 +71,7 @@ namespace RevitHost
 				?? All(form).OfType<Button>().FirstOrDefault(b => string.Equals(b.DialogResult.ToString(), words[0], StringComparison.OrdinalIgnoreCase));
 			DialogResult result;
 			if (button != null)
-				button.PerformClick();
+				form.BeginInvoke(new Action(button.PerformClick));
 			else
 				form.DialogResult = Enum.TryParse(words[0], true, out result) ? result : DialogResult.Cancel;
 		}

@@ -37,8 +37,8 @@ namespace melrorio.SupportNotifications
 			m_description.ScrollBars = ScrollBars.Vertical;
 			AddRow(xx_Translate.Description, m_description, 66, 120);
 			xx_SupportNotificationAttachmentsDataGridView grid = new xx_SupportNotificationAttachmentsDataGridView();
-			grid.DataSource = m_attachments;
 			AddRow(xx_Translate.Attachments, grid, 192, 100);
+			grid.DataSource = m_attachments;
 			if (m_application.Items.Count > 0)
 			{
 				m_application.SelectedIndex = 0;
