@@ -15,12 +15,7 @@ namespace melrorio.Settings.Legacy
 
         public xx_IniEdit(string fileName)
         {
-            if (string.IsNullOrEmpty(fileName))
-            {
-                throw new ArgumentNullException("fileName cannot be null or empty");
-            }
-
-            m_fileName = Environment.ExpandEnvironmentVariables(fileName);
+            m_fileName = Environment.ExpandEnvironmentVariables(fileName ?? "");
         }
 
         /// <summary>
