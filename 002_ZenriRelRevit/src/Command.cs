@@ -34,6 +34,8 @@ namespace ZenriRel.Revit
                     // get visibility parts temporar
                     PartsVisibility visible = commandData.Application.ActiveUIDocument.Document.ActiveView.PartsVisibility;
                     Utilities.SetPartsVisibility(commandData, PartsVisibility.ShowOriginalOnly);
+                    try
+                    {
                     // get preselection
                     List<Element> collection = new List<Element>();
                     foreach (ElementId id in commandData.Application.ActiveUIDocument.Selection.GetElementIds())
@@ -306,6 +308,11 @@ namespace ZenriRel.Revit
                             xml.Write(sfd.FileName);
                             Utilities.SetPartsVisibility(commandData, visible);
                         }
+                    }
+                    }
+                    finally
+                    {
+                        Utilities.SetPartsVisibility(commandData, visible);
                     }
                 }
                 return Result.Succeeded;
