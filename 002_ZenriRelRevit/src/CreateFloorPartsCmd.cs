@@ -443,8 +443,12 @@ namespace ZenriRel.Revit
                     string profName = Utilities.GetProfileFamilyName(frmRevitFloorContour.SelectedManufacturer, frmRevitFloorContour.SelectedType,
                             frmRevitFloorContour.SelectedThickness, frmRevitFloorContour.SelectedWidth);
                     if (string.IsNullOrEmpty(profName))
+                    {
                       MessageBox.Show("Cannot find Side Section Family of type " + frmRevitFloorContour.SelectedType
                           + ", thickness = " + frmRevitFloorContour.SelectedThickness + ", width = " + frmRevitFloorContour.SelectedWidth);
+                      trans.Commit();
+                      trans.Dispose();
+                    }
                     else
                     {
                       Family profileFamily = Utilities.GetOrLoadFamily(doc, profName);
@@ -510,7 +514,7 @@ namespace ZenriRel.Revit
                                     foreach (double x in axis)
                                     {
                                       // if nearest to generator  skip it
-                                      if ((x < minX && Math.Abs(minX - x) < minWidth / FEETTOMM) || (x > minX && Math.Abs(maxX - x) < minWidth / FEETTOMM))
+                                      if (Math.Abs(minX - x) < minWidth / FEETTOMM || (x > minX && Math.Abs(maxX - x) < minWidth / FEETTOMM))
                                         continue;
                                       Transform transform = Transform.Identity;
                                       transform.Origin = new XYZ(x, minY, pts[0].Z + reduceAxisMaxHeight);
