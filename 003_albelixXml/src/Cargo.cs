@@ -237,11 +237,20 @@ namespace albelix.Xml
 			{
 				while (tempPiles.Count > 0)
 				{
-					List<Pile> piles = new List<Pile>(
-						GetNeighborPiles( tempPiles[0] ) );
+					List<Pile> piles = new List<Pile>();
 
 					//remember initial pile
 					piles.Add( tempPiles[0] );
+
+					// Collect neighbors of neighbors not yet grouped
+					for (int i = 0; i < piles.Count; i++)
+					{
+						foreach (Pile n in GetNeighborPiles( piles[i] ))
+						{
+							if (tempPiles.Contains( n ) && !piles.Contains( n ))
+								piles.Add( n );
+						}
+					}
 
 					//add pile group to result list
 					pilesGrouped.Add( group_no, piles.ToArray() );
