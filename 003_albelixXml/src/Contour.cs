@@ -94,8 +94,10 @@ namespace albelix.Xml {
       return _point;
     }
     public void RemovePoint(IPoint3d point) {
-      // create ContourPoint
-      ContourPoint contourPoint=new ContourPoint(point.X,point.Y,point.Z);
+      // find ContourPoint
+      ContourPoint contourPoint=null;
+      foreach (ContourPoint cp in this)
+        if (cp.X==point.X && cp.Y==point.Y && cp.Z==point.Z) { contourPoint=cp; break; }
       if (contourPoint!=null)
         Remove(contourPoint);
     }//RemovePoint
