@@ -67,7 +67,7 @@ namespace albelix.Xml
 		void SetUnitWeight(double _value, string _unit);
 		[DispId(29)]
 		void SetUnitWeightNull();
-		[DispId(29)]
+		[DispId(38)]
 		void SetTotalWeight(double _value, string _unit);
 		[DispId(30)]
 		void SetTotalWeightNull();
