@@ -205,10 +205,7 @@ namespace albelix.Xml
     /// <param name="_z">in m, float</param>
     public void SetLocation(double _x, double _y, double _z)
     {
-      if (this.m_position == null)
-      {
-        this.m_position = new Point3d(_x,_y,_z);
-      }
+      this.m_position = new Point3d(_x,_y,_z);
       this.m_position.Attach(this);
     }
 
