@@ -394,11 +394,8 @@ namespace albelix.Xml
             
             #region recess contours
 
-            if (RootVersion < Layoutplan.v3_0)
-            {
-                if (ReadNextElement(reader, "recesses"))
-                    m_recesses.ReadXml(reader);
-            }
+            if (ReadNextElement(reader, "recesses"))
+                m_recesses.ReadXml(reader);
             #endregion
             
             #region iso height
