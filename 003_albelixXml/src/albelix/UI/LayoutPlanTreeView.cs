@@ -112,12 +112,13 @@ namespace albelix.UI
 					try
 					{
 						lplan.Write(fileName);
+						m_files[lplan] = fileName;
+						bResult = true;
 					}
 					catch (Exception e)
 					{
 						xx_Debug.Fail(string.Format("Unable to save layoutplan to '{0}'", fileName), -2, e);
 					}
-					bResult = true;
 				}
 			}
 
