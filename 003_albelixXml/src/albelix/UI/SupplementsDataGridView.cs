@@ -129,6 +129,7 @@ namespace albelix.UI {
         List<DataGridViewRow> listRows = new List<DataGridViewRow>();
         foreach( DataGridViewCell cell in SelectedCells ) {
           if( ( ( cell.RowIndex >= 0 ) && ( cell.RowIndex < RowCount ) ) &&
+              ( !Rows[cell.RowIndex].IsNewRow ) &&
               ( !listRows.Contains( Rows[cell.RowIndex] ) ) ) {
             listRows.Add( Rows[cell.RowIndex] );
           }
