@@ -765,7 +765,10 @@ namespace melrorio.Components
                         dataSource.CancelEdit();
                     }
 
-                    this.OnUserDeletedRow(new DataGridViewRowEventArgs(row));
+                    if ((row.DataGridView == null))
+                    {
+                        this.OnUserDeletedRow(new DataGridViewRowEventArgs(row));
+                    }
                 }
 
                 e.Handled = true;
@@ -1087,7 +1090,10 @@ namespace melrorio.Components
 
         public virtual void Paste(IDataObject data)
         {
-            this.CurrentCell.Value = data.GetData(typeof(string));
+            if ((this.CurrentCell != null))
+            {
+                this.CurrentCell.Value = data.GetData(typeof(string));
+            }
         }
 
         public object[] GetDataBoundItems()
