@@ -23,6 +23,14 @@ namespace melrorio.Components
             m_displayUnitInHeader = true;
         }
 
+        public override object Clone()
+        {
+            xx_DataGridViewUnitColumn column = (xx_DataGridViewUnitColumn)base.Clone();
+            column.m_unit = m_unit;
+            column.m_displayUnitInHeader = m_displayUnitInHeader;
+            return column;
+        }
+
         public xx_UnitConversionBinding Unit
         {
             get { return m_unit; }

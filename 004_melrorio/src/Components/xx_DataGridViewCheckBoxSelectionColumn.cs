@@ -23,6 +23,13 @@ namespace melrorio.Components
             m_selectionBuffer = new List<object>();
         }
 
+        public override object Clone()
+        {
+            xx_DataGridViewCheckBoxSelectionColumn column = (xx_DataGridViewCheckBoxSelectionColumn)base.Clone();
+            column.m_selectionKeyPropertyName = m_selectionKeyPropertyName;
+            return column;
+        }
+
         public string SelectionKeyPropertyName
         {
             get { return m_selectionKeyPropertyName; }

@@ -96,6 +96,17 @@ namespace melrorio.Components
         public string ValueMember { get { return m_valueMember; } set { m_valueMember = value; } }
         #endregion Properies
 
+        public override object Clone()
+        {
+            xx_DataGridViewLookupColumn column = (xx_DataGridViewLookupColumn)base.Clone();
+            column.m_dataSource.DataSource = m_dataSource.DataSource;
+            column.m_dataSource.DataMember = m_dataSource.DataMember;
+            column.m_displayMember = m_displayMember;
+            column.m_valueMember = m_valueMember;
+            column.m_dropDownWidth = m_dropDownWidth;
+            return column;
+        }
+
         private void InitDataSourceHelper()
         {
             if (m_dataSourceHelper == null)

@@ -32,6 +32,23 @@ namespace melrorio.Components
         {
             this.CellTemplate = new xx_DataGridViewPostalCodeCell();
         }
+
+        public override object Clone()
+        {
+            xx_DataGridViewPostalCodeColumn column = (xx_DataGridViewPostalCodeColumn)base.Clone();
+            column.m_dataSource = m_dataSource;
+            column.m_displayMember = m_displayMember;
+            column.m_valueMember = m_valueMember;
+            column.m_postalcodeMember = m_postalcodeMember;
+            column.m_municipalityMember = m_municipalityMember;
+            column.m_countryMember = m_countryMember;
+            column.m_countryDataSource = m_countryDataSource;
+            column.m_countryDisplayMember = m_countryDisplayMember;
+            column.m_countryValueMember = m_countryValueMember;
+            column.m_countryIDMember = m_countryIDMember;
+            column.m_bindingMember = m_bindingMember;
+            return column;
+        }
         /// <summary>
         /// Gets or sets the member, the datasource property should be bound to.
         /// </summary>

@@ -15,6 +15,13 @@ namespace melrorio.Components
 			m_canBeToggled = false;
 		}
 
+		public override object Clone()
+		{
+			xx_DataGridViewRadioColumn column = (xx_DataGridViewRadioColumn)base.Clone();
+			column.m_canBeToggled = m_canBeToggled;
+			return column;
+		}
+
 		public bool CanBeToggled
 		{
 			get { return m_canBeToggled; }

@@ -52,6 +52,15 @@ namespace melrorio.Components
             m_highLightedRow = -1;
         }
 
+        public override object Clone()
+        {
+            xx_DataGridViewTextAndIconColumn column = (xx_DataGridViewTextAndIconColumn)base.Clone();
+            column.m_iconWidth = m_iconWidth;
+            column.m_icon = m_icon;
+            column.m_highLightIcon = m_highLightIcon;
+            return column;
+        }
+
         public bool IsValidCell(int columnIndex, int rowIndex)
         {
             if (columnIndex == this.Index && rowIndex != -1 && this.DataGridView != null && !this.DataGridView.IsDisposed)

@@ -61,6 +61,14 @@ namespace melrorio.Components
             this.DefaultCellStyle.Padding = new Padding(0, 0, 20, 0);
         }
 
+        public override object Clone()
+        {
+            xx_MultiLanguageDescriptionColumn<N, L> column = (xx_MultiLanguageDescriptionColumn<N, L>)base.Clone();
+            column.m_descriptionNumberPropertyName = m_descriptionNumberPropertyName;
+            column.m_languagePropertyName = m_languagePropertyName;
+            return column;
+        }
+
         /// <summary>
         /// Property that holds the name of the field that has the description number. If not
         /// defined when we need the value it will have the name of the current colum and suffix

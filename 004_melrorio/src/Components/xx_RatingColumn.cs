@@ -19,6 +19,13 @@ namespace melrorio.Components
             : base(new xx_DataGridViewRatingCell())
         {
         }
+
+        public override object Clone()
+        {
+            xx_RatingColumn column = (xx_RatingColumn)base.Clone();
+            column.m_enable = m_enable;
+            return column;
+        }
         public override DataGridViewCell CellTemplate
         {
             get { return base.CellTemplate; }
