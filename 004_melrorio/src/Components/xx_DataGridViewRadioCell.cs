@@ -124,7 +124,8 @@ namespace melrorio.Components
 			m_button.DrawToBitmap(image, imageBounds);
 
 			// clear the cell by filling with appropriate color
-			graphics.FillRectangle(new SolidBrush(bgColor), cellBounds);
+			using (SolidBrush brush = new SolidBrush(bgColor))
+				graphics.FillRectangle(brush, cellBounds);
 
 			// draw border before image (otherwise image may hide it)
 			PaintBorder(imageGraphics, imageBounds, imageBounds, cellStyle, advancedBorderStyle);
@@ -138,6 +139,9 @@ namespace melrorio.Components
 			// significantly small performance hit.. but still... 
 			// it's a hit.
 			graphics.DrawImageUnscaled(image, cellBounds.Left, cellBounds.Top);
+
+			imageGraphics.Dispose();
+			image.Dispose();
 		}
 
 		#endregion

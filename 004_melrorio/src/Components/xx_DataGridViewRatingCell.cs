@@ -49,6 +49,7 @@ namespace melrorio.Components
             graphics.DrawImageUnscaled(bm, cellBounds.X, cellBounds.Y);
 
             graphics.SetClip(save);
+            g.Dispose();
             bm.Dispose();
             bm = null;
         }
