@@ -80,7 +80,7 @@ namespace melrorio.Components
         protected override void OnValueChanged(EventArgs eventargs)
         {
             base.OnValueChanged(eventargs);
-            if (m_isNull && !ShowCheckBox)
+            if (m_isNull && (!ShowCheckBox || Checked))
             {
                 SetNull(false);
             }
