@@ -223,6 +223,7 @@ namespace melrorio.Components
 					if (cancelButton != null)
 					{
 						cancelButton.TabIndex = 1;
+						inputBoxForm.AcceptButton = cancelButton;
 					}
 					if (ignoreButton != null)
 					{
@@ -242,6 +243,7 @@ namespace melrorio.Components
 					if (ignoreButton != null)
 					{
 						ignoreButton.TabIndex = 1;
+						inputBoxForm.AcceptButton = ignoreButton;
 					}
 					break;
 			}
