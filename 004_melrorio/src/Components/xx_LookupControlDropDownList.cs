@@ -202,6 +202,8 @@ namespace melrorio.Components
                     currentIndex = m_gridBS.Position;
                 }
 
+                InitBindingHelper();
+
                 //return the value of the display member for the currently selected record
                 return m_helper.GetValue(currentIndex, DisplayMember);
             }
