@@ -120,7 +120,9 @@ namespace melrorio.Components
                         if (changedRowView != null)
                         {
                             string newName = xx_DbConvert.ToString(changedRowView[Resources.nameColumn.ColumnName]);
-                            string oldName = xx_DbConvert.ToString(changedRowView.Row[Resources.nameColumn.ColumnName, DataRowVersion.Original]);
+                            string oldName = changedRowView.Row.HasVersion(DataRowVersion.Original)
+                                ? xx_DbConvert.ToString(changedRowView.Row[Resources.nameColumn.ColumnName, DataRowVersion.Original])
+                                : newName;
 
                             int oldNameIndex = m_uniqueNames.IndexOf(oldName);
                             if (oldNameIndex != -1)
