@@ -134,7 +134,7 @@ namespace melrorio.Components
             if (e.Action == CollectionChangeAction.Add)
             {                
                 Binding b = this.DataBindings["Text"];
-                if (b != null)
+                if (b != null && object.ReferenceEquals(e.Element, b))
                 {
                     b.Parse +=new ConvertEventHandler(OnParseUnitValue);
                     b.Format +=new ConvertEventHandler(OnFormatUnitValue);
