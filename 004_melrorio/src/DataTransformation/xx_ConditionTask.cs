@@ -165,7 +165,21 @@ namespace melrorio.DataTransformation
                     {
                         workRows = myTable.Select(this.m_condition);
                     }
+                }
+                catch (Exception)
+                {
+                    if (m_paramName != null)
+                    {
+                        data.Add(m_paramName, DBNull.Value);
+                    }
+                    if (NextFalseTask != null)
+                    {
+                        NextFalseTask.Execute(data);
+                    }
+                }
 
+                if (workRows != null)
+                {
                     if (workRows.Length != 0)
                     {
                         if (this.NextTask != null)
@@ -179,17 +193,6 @@ namespace melrorio.DataTransformation
                         {
                             NextFalseTask.Execute(data);
                         }
-                    }
-                }
-                catch (Exception)
-                {
-                    if (m_paramName != null)
-                    {
-                        data.Add(m_paramName, DBNull.Value);
-                    }
-                    if (NextFalseTask != null)
-                    {
-                        NextFalseTask.Execute(data);
                     }
                 }
             }
