@@ -290,6 +290,10 @@ namespace melrorio.DataTransformation
         /// </param>
         public virtual void BeginExec(Version version)
         {
+            if (IsExecuting || ((m_asyncExecuteThread != null) && m_asyncExecuteThread.IsAlive))
+            {
+                throw (new InvalidOperationException("Module is already executing."));
+            }
             IsAborted = false;
             m_isAsync = true;
             m_asyncExecuteThread = new Thread(new ParameterizedThreadStart(ExecProc));
