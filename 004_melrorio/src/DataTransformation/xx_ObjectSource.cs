@@ -46,7 +46,7 @@ namespace melrorio.DataTransformation
 
             if (m_enumerator != null)
             {
-                if (m_enumerator.MoveNext())
+                while (currentObject == null && m_enumerator.MoveNext())
                 {
                     currentObject = m_enumerator.Current;
                 }
