@@ -161,7 +161,7 @@ namespace melrorio.DataTransformation
             xx_VariableDescriptorCollection infos = null;
 
             xx_IVariable var;
-            PropertyDescriptor[] props = new PropertyDescriptor[Count];
+            PropertyDescriptor[] props = new PropertyDescriptor[0];
             if (props != null)
             {
                 infos = new xx_VariableDescriptorCollection(props);
