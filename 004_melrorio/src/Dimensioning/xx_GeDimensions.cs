@@ -163,7 +163,7 @@ namespace melrorio.Dimensioning
 
 						if (Math.Abs(projectionDist) > maximumProjDist)
 						{
-							maximumProjDist = projectionDist;
+							maximumProjDist = Math.Abs(projectionDist);
 							commonDimension = existingItem;
 						}
 					}
