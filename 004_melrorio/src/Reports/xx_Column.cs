@@ -260,6 +260,10 @@ namespace melrorio.Reports
       set
       {
         m_list[index] = value;
+        if (value != null)
+        {
+          value.Section = m_section;
+        }
       }
     }
 
@@ -281,7 +285,7 @@ namespace melrorio.Reports
 
     public void CopyTo(xx_Column[] array, int arrayIndex)
     {
-      foreach (var col in array)
+      foreach (var col in m_list)
       {
         if (col != null)
         {
