@@ -152,7 +152,7 @@ namespace melrorio.Reports
         //========================================================================
         public Pen BorderPen { get { return m_borderPen; } set { m_borderPen = value; } }
         //========================================================================
-        public Color BorderColor { get { return BorderPen.Color; } set { BorderPen.Color = value; } }
+        public Color BorderColor { get { return BorderPen.Color; } set { Pen pen = (Pen)BorderPen.Clone(); pen.Color = value; BorderPen = pen; } }
         //========================================================================
         public virtual double Height { get { return Bounds.Height; } set { Bounds.Height = value; } }
         //========================================================================
