@@ -102,11 +102,18 @@ namespace melrorio.Reports
         {
             get
             {
-                return GiEntity.Matrix;
+                return GiEntity != null ? GiEntity.Matrix : base.Matrix;
             }
             set
             {
-                GiEntity.Matrix = value;
+                if (GiEntity != null)
+                {
+                    GiEntity.Matrix = value;
+                }
+                else
+                {
+                    base.Matrix = value;
+                }
             }
         }
         //========================================================================
