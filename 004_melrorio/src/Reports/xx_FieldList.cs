@@ -53,6 +53,7 @@ namespace melrorio.Reports
             set
             {
                 m_list[index] = value;
+                value.Column = m_column;
             }
         }
         #endregion
@@ -76,7 +77,7 @@ namespace melrorio.Reports
 
         public void CopyTo(xx_Field[] array, int arrayIndex)
         {
-            foreach (xx_Field field in array)
+            foreach (xx_Field field in m_list)
             {
                 field.Column = m_column;
             }
