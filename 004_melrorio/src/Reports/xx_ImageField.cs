@@ -66,15 +66,22 @@ namespace melrorio.Reports
 
           Bitmap resize = new Bitmap(imgWidth, imgHeight);
           resize.SetResolution(original.DpiX, original.DpiY);
+          original.Dispose();
 
           Graphics change = Graphics.FromImage(resize);
           change.InterpolationMode = InterpolationMode.High;
           change.CompositingQuality = CompositingQuality.HighQuality;
           change.SmoothingMode = SmoothingMode.AntiAlias;
           change.DrawImage(buffer, 0, 0, imgWidth, imgHeight);
+          change.Dispose();
+          if (!ReferenceEquals(buffer, DataRowValue))
+            buffer.Dispose();
           buffer = resize;
 
+          Image previous = GiImage.Image;
           GiImage.Image = buffer;
+          if (previous != null && !ReferenceEquals(previous, buffer) && !ReferenceEquals(previous, DataRowValue))
+            previous.Dispose();
           GiImage.Alignment = ContentAlignment.TopLeft;
         }
       }
