@@ -57,6 +57,7 @@ namespace melrorio.Reports
             set
             {
                 m_list[index] = value;
+                value.SetDocument(ReportDocument);
             }
         }
         #endregion
@@ -80,7 +81,7 @@ namespace melrorio.Reports
 
         public void CopyTo(xx_Section[] array, int arrayIndex)
         {
-            foreach (xx_Section section in array)
+            foreach (xx_Section section in m_list)
             {
                 section.SetDocument(ReportDocument);
             }
