@@ -69,7 +69,7 @@ namespace melrorio.Settings
                     destinationType = genericTypes[0];
                 }
             }
-            else if (destinationType.IsEnum)
+            if (destinationType.IsEnum)
             {
                 destinationType = typeof(Enum);
             }
@@ -122,11 +122,11 @@ namespace melrorio.Settings
                 {
                     // Special handling for bool values. String to bool conversion
                     // doesn't accept boolean values 0 and 1.
-                    if (StringValue == "0" || StringValue == false.ToString())
+                    if (StringValue == "0" || string.Equals(StringValue, false.ToString(), StringComparison.OrdinalIgnoreCase))
                     {
                         result = false;
                     }
-                    else if (StringValue == "1" || StringValue == true.ToString())
+                    else if (StringValue == "1" || string.Equals(StringValue, true.ToString(), StringComparison.OrdinalIgnoreCase))
                     {
                         result = true;
                     }
@@ -240,7 +240,7 @@ namespace melrorio.Settings
                 {
                     try
                     {
-                        result = System.Enum.Parse(destinationType, StringValue, true);
+                        result = System.Enum.Parse(Nullable.GetUnderlyingType(destinationType) ?? destinationType, StringValue, true);
                     }
                     catch (Exception enumConversionEx)
                     {
