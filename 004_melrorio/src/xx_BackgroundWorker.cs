@@ -26,7 +26,7 @@ namespace melrorio {
 						progressBar.Maximum = this.m_max.Value;
 					}
 					if (m_step > 0) {
-						progressBar.Value += m_step;
+						progressBar.Value = Math.Min(progressBar.Value + m_step, progressBar.Maximum);
 					}
 				}
 			}
