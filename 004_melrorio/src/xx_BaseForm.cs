@@ -315,7 +315,10 @@ namespace melrorio
 
         public virtual void Paste(DataGridView grid, IDataObject data)
         {
-            grid.CurrentCell.Value = data.GetData(typeof(string));
+            if (grid.CurrentCell != null)
+            {
+                grid.CurrentCell.Value = data.GetData(typeof(string));
+            }
         }
 
         public virtual void Cut()
@@ -1789,7 +1792,7 @@ namespace melrorio
 
             if (textBoxBase != null)
             {
-                if (!m_pastedFromContextMenu)
+                if (textBoxBase.ShortcutsEnabled)
                 {
                     textBoxBase.ShortcutsEnabled = false;
                 }
@@ -1868,6 +1871,7 @@ namespace melrorio
 
             cancelFilterToolStripMenuItem.Click += new EventHandler(cancelFilterToolStripMenuItem_Click);
             sortAscendingToolStripMenuItem.Click += new EventHandler(sortAscendingToolStripMenuItem_Click);
+            sortDescendingToolStripMenuItem.Click += new EventHandler(sortDescendingToolStripMenuItem_Click);
             undoToolStripMenuItem.Click += new EventHandler(undoToolStripMenuItem_Click);
             redoToolStripMenuItem.Click += new EventHandler(redoToolStripMenuItem_Click);
             cutToolStripMenuItem.Click += new EventHandler(cutToolStripMenuItem_Click);
@@ -1901,6 +1905,7 @@ namespace melrorio
 
             cancelFilterToolStripMenuItem.Click -= new EventHandler(cancelFilterToolStripMenuItem_Click);
             sortAscendingToolStripMenuItem.Click -= new EventHandler(sortAscendingToolStripMenuItem_Click);
+            sortDescendingToolStripMenuItem.Click -= new EventHandler(sortDescendingToolStripMenuItem_Click);
             undoToolStripMenuItem.Click -= new EventHandler(undoToolStripMenuItem_Click);
             redoToolStripMenuItem.Click -= new EventHandler(redoToolStripMenuItem_Click);
             cutToolStripMenuItem.Click -= new EventHandler(cutToolStripMenuItem_Click);
