@@ -119,7 +119,9 @@ namespace melrorio {
 		/// <param name="sender"></param>
 		/// <param name="e"></param>
 		private void OnBackgroundWorkerDoWork(object sender, DoWorkEventArgs e) {
-			Thread.CurrentThread.Name = "CachedData - AutoUpdate - " + this.GetType().FullName;
+			if (Thread.CurrentThread.Name == null) {
+				Thread.CurrentThread.Name = "CachedData - AutoUpdate - " + this.GetType().FullName;
+			}
 			DebugMessage(TraceLevel.Verbose, "OnBackgroundWorkerDoWork");
 			this.Update(e.Argument);
 		}
@@ -297,7 +299,12 @@ namespace melrorio {
 										MergeRequest mergeRequest = new MergeRequest();
 										mergeRequest.Table = table;
 										mergeRequest.UpdatedValues = updatedValues;
-										this.m_backgroundWorker.ReportProgress(0, mergeRequest);
+										xx_BackgroundWorker worker = this.m_backgroundWorker;
+										if (worker != null) {
+											worker.ReportProgress(0, mergeRequest);
+										} else {
+											InvokeMerge(mergeRequest.Table, mergeRequest.UpdatedValues);
+										}
 									}catch(Exception ex){
 										xx_Debug.Fail("Unable to invoke merge for table '{0}'", 11602, ex, new object[] { tableName });
 									}
