@@ -74,6 +74,8 @@ namespace melrorio
 
         public static bool operator ==(xx_Color left, xx_Color right)
         {
+            if (ReferenceEquals(left, null) || ReferenceEquals(right, null))
+                return ReferenceEquals(left, right);
             System.Drawing.Color leftC = left.ToColor();
             System.Drawing.Color rightC = right.ToColor();
             return leftC == rightC;
@@ -81,6 +83,8 @@ namespace melrorio
 
         public static bool operator !=(xx_Color left, xx_Color right)
         {
+            if (ReferenceEquals(left, null) || ReferenceEquals(right, null))
+                return !ReferenceEquals(left, right);
             System.Drawing.Color leftC = left.ToColor();
             System.Drawing.Color rightC = right.ToColor();
             return leftC != rightC;
