@@ -425,6 +425,8 @@ namespace melrorio
 
                             this.Items[nextRow - 1].Selected = false;
                             this.Items[nextRow].Selected = true;
+                            //Reset selection
+                            m_resetSelection = false;
                         }
                     }
                 }
