@@ -22,7 +22,7 @@ namespace melrorio
             var cultureInfo = CultureInfo.GetCultures(CultureTypes.SpecificCultures);
             foreach (var ci in cultureInfo)
             {
-                var ri = new RegionInfo(ci.LCID);
+                var ri = new RegionInfo(ci.Name);
                 if (ri != null && retVal.Exists(e => e.IsoCode.Equals(ri.TwoLetterISORegionName)) == false)
                 {
                     xx_Country newCountry = new xx_Country();
