@@ -322,8 +322,6 @@ namespace melrorio
                     {
                         this.FieldChanged(this, e);
                     }
-
-                    this.ControlAdded -= new ControlEventHandler(OnControlAdded);
                 }
             }
         }
