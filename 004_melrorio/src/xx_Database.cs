@@ -970,6 +970,7 @@ namespace melrorio
                 if (m_keepOpen)
                 {
                     connectionOpened = (m_connection.State == ConnectionState.Open);
+                    ret = connectionOpened;
                 }
 
                 if (!connectionOpened)
