@@ -148,7 +148,7 @@ namespace melrorio
                     {
                         dataTabe.Columns.Add(string.Format("{0}_{1}",
                             "ds",
-                            prop.Name), prop.PropertyType);
+                            prop.Name), Nullable.GetUnderlyingType(prop.PropertyType) ?? prop.PropertyType);
                     }
                 }
 
@@ -195,7 +195,7 @@ namespace melrorio
                             {
                                 dr[string.Format("{0}_{1}",
                                     "ds",
-                                    prop.Name)] = prop.GetValue(gridItemRow.DataBoundItem);
+                                    prop.Name)] = prop.GetValue(gridItemRow.DataBoundItem) ?? DBNull.Value;
                             }
                         }
 
@@ -273,9 +273,12 @@ namespace melrorio
 
                     if (myStrValue.Contains(decimal_separator) ||
                         myStrValue.Contains(list_separator) ||
-                        myStrValue.Contains(strDelimiter))
+                        myStrValue.Contains(strDelimiter) ||
+                        myStrValue.Contains("\"") ||
+                        myStrValue.Contains("\r") ||
+                        myStrValue.Contains("\n"))
                     {
-                        myStrValue =  string.Format("\"{0}\"", myStrValue);
+                        myStrValue =  string.Format("\"{0}\"", myStrValue.Replace("\"", "\"\""));
                     }
                     lineColumn += string.Format("{0}{1}", myStrValue, strDelimiter);
                 }
