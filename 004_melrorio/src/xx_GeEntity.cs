@@ -441,7 +441,7 @@ namespace melrorio
             int npts = m_points.Count;
             int i, j = npts - 1;
             bool c = false;
-            if (m_points.Count > 1)
+            if (m_points.Count > 2)
             {
                 for (i = 0; i < npts; j = i++)
                 {
@@ -454,6 +454,10 @@ namespace melrorio
                     }
                 }
                 result = c;
+            }
+            else if (m_points.Count == 2)
+            {
+                result = IsOnEdge(pt, tol);
             }
             else if (m_points.Count == 1)
             {
