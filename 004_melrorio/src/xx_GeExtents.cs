@@ -136,7 +136,7 @@ namespace melrorio
 
         public bool IsInside(xx_GePoint3d pt, xx_GeTol tol)
         {
-            if (m_points.Count <= 0)
+            if (m_points.Count <= 0 && m_minPt.X > m_maxPt.X)
                 return false;
 
             return (pt.X >= m_minPt.X - tol.EqualPoint && pt.Y >= m_minPt.Y - tol.EqualPoint && pt.Z >= m_minPt.Z - tol.EqualPoint &&
