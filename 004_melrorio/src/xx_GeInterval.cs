@@ -202,7 +202,7 @@ namespace melrorio {
                     interval = interval.Trim();
 
                     // Match interval (<[|]<double0>:{<double1>}>|<[|]>)
-                    string intervalPattern = @"^(?<min_in>[\[\]])(?<min>[0-9]*\.?[0-9]*)(?:[ ]*[, ][ ]*)(?<max>[0-9]*\.?[0-9]*)(?<max_in>[\[\]])$";
+                    string intervalPattern = @"^(?<min_in>[\[\]])(?<min>-?[0-9]*\.?[0-9]*)(?:[ ]*[, ][ ]*)(?<max>-?[0-9]*\.?[0-9]*)(?<max_in>[\[\]])$";
                     Match m = Regex.Match(interval, intervalPattern);
                     if(m.Success) {
                         Group minInGroup = m.Groups["min_in"];
