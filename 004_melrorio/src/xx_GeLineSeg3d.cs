@@ -285,7 +285,7 @@ namespace melrorio
             // Check if intersected and within segment interval
             if (intersectPt != null && lineSegInterval.InInterval(paramA, tol))
             {
-                result = (point - intersectPt).asVector().DotProduct(direction);
+                result = (intersectPt - point).asVector().DotProduct(direction);
             }
             return result;
         }
