@@ -295,11 +295,11 @@ namespace melrorio
                 n = getNoemer(vertex, line);
 
                 //( (p2y-p1y)(p4x-p3x) - (p2x-p1x)(p4y-p3y) )
-                if (n != 0 && n > 0 && n <= 1)
+                if (n != 0)
                 {
                     t = getTeller(vertex, line);
                     // ( (p3x - p1x)(p4y-p3y) - (p3y-p1y)(p4x-p3x) )
-                    if (t >= 0 && t <= 1)
+                    if (t / n >= 0 && t / n <= 1)
                     {
                         xx_GePoint3d point = new xx_GePoint3d();
                         double p1x = m_points[vertex].X;
