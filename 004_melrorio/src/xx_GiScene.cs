@@ -342,7 +342,8 @@ namespace melrorio
             pts.Add(new PointNLabel(zp, 'Z', Color.Blue));
             pts.Sort(new PointNLabel.Comparer());
 
-            xx_GePoint3d loc2d = new xx_GePoint3d(24, m_bounds.Height - 24, 0);
+            xx_GeRectangle iconRect = m_bounds != null ? m_bounds : new xx_GeRectangle(graphics.VisibleClipBounds);
+            xx_GePoint3d loc2d = new xx_GePoint3d(24, iconRect.Height - 24, 0);
 
             xx_GeVector3d x2d = new xx_GeVector3d(1, 0, 0);
             xx_GeVector3d y2d = new xx_GeVector3d(0, 1, 0);
