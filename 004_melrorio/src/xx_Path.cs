@@ -496,7 +496,7 @@ namespace melrorio
 
                                 // This is the index of the first back slash occurance when moving to the left from AsterixQuestionIndex
                                 // It will be decided which of 'AsteriskIndex' and 'QuestionIndex' will be used to stop the search for the first back slash to the left from it
-                                int BackSlashIndex = 0;
+                                int BackSlashIndex = -1;
 
                                 // The index of the first occurance of a 'AsteriskIndex' or 'QuestionIndex'
                                 int AsterixQuestionIndex = dirSearchPattern.Length;
@@ -534,7 +534,7 @@ namespace melrorio
                                     }
                                 }
                                 // This is the result of the first stage of resolving the Search path
-                                var baseDirPattern = dirSearchPattern.Substring(0, BackSlashIndex);   //"C:\data" see description above
+                                var baseDirPattern = (BackSlashIndex >= 0) ? dirSearchPattern.Substring(0, BackSlashIndex) : processDirectory;   //"C:\data" see description above
                                 // This will be the rest of the path from the first occurance of "*" or "?"
                                 string subDirSearchPattern = dirSearchPattern.Substring(BackSlashIndex + 1);	// "123456789\C\**\PreviewFontCache[0-9]"
                                 // END STEP 1
