@@ -18,7 +18,7 @@ namespace melrorio
 				{
 					foreach (Type i in t.GetInterfaces())
 					{
-						if (typeof(T).Equals(i))
+						if (typeof(T).Equals(i) && !t.IsAbstract && (t.IsValueType || t.GetConstructor(Type.EmptyTypes) != null))
 						{
 							T inst = System.Activator.CreateInstance(t) as T;
 							if (inst != null)
@@ -41,7 +41,7 @@ namespace melrorio
 				{
 					if (typeof(T).IsAssignableFrom(t))
 					{
-						if (typeof(T).Equals(t))
+						if (typeof(T).Equals(t) || t.IsAbstract || (!t.IsValueType && t.GetConstructor(Type.EmptyTypes) == null))
 						{
 							continue;
 						}
