@@ -67,7 +67,7 @@ namespace melrorio
             bool result = false;
             if (value.HasValue)
             {
-                result = WriteObject(key, value.Value, RegistryValueKind.DWord);
+                result = WriteObject(key, value.Value, (value.Value >= int.MinValue && value.Value <= int.MaxValue) ? RegistryValueKind.DWord : RegistryValueKind.QWord);
             }
             else
             {
