@@ -26,8 +26,14 @@ namespace melrorio
             {
                 var pc = new xx_ObjectSorter<T>($"{property.Name} {((direction == ListSortDirection.Ascending) ? "ASC" : "DESC")}");
                 list.Sort(pc);
+                _isSorted = true;
+                OnListChanged(new ListChangedEventArgs(ListChangedType.Reset, -1));
             }
         }
+
+        private bool _isSorted;
+
+        protected override bool IsSortedCore => _isSorted;
 
         protected override bool SupportsSortingCore => true;
         #endregion
