@@ -84,6 +84,11 @@ namespace melrorio
 
             if (string.IsNullOrEmpty(text) == false)
             {
+                if (lineIndex == 0)
+                {
+                    startIndexOfLine = 0;
+                }
+
                 char[] chars = { '\r', '\n' };
                 do
                 {
@@ -104,7 +109,7 @@ namespace melrorio
                     }
 
                     lineCount++;
-                    if (lineCount == lineIndex)
+                    if ((lineCount == lineIndex) && (previousIndex >= 0))
                     {
                         startIndexOfLine = previousIndex + 1;
                     }
@@ -205,7 +210,7 @@ namespace melrorio
                     string[] patterns = pattern.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
                     for (int i = 0; (i < patterns.Length) && (isMatching == false); i++)
                     {
-                        isMatching = WildcardMatch(value, patterns[i]);
+                        isMatching = WildcardMatch(value, patterns[i].Trim());
                     }
                 }
                 else  // plain wildcard expression
@@ -229,7 +234,7 @@ namespace melrorio
                                     isMatching = WildcardMatch(xx_String.ReverseString(value), reversePattern);
                                     indexValue = value.Length;
                                 }
-                                else if (pattern.Length > 2)
+                                else
                                 {
                                     // Find the first character and  try to match the rest of the string
                                     string shortenPattern = pattern.Substring(1);
@@ -252,6 +257,15 @@ namespace melrorio
                         }
                         else if (pattern[indexPattern] == '?')
                         {
+                            if ((indexValue == value.Length - 1) && (indexPattern < pattern.Length - 1))
+                            {
+                                // Value ends here but pattern does not end yet.
+                                isMatching = (pattern.Substring(indexPattern + 1).Trim('*').Length == 0);
+                            }
+                            else if ((indexValue < value.Length - 1) && (indexPattern == pattern.Length - 1))
+                            {
+                                isMatching = false;
+                            }
                             indexValue++;
                             indexPattern++;
                         }
