@@ -44,9 +44,13 @@ namespace melrorio
         {
             double a = rad;
             int cycle = (int)(rad / (System.Math.PI * 2));
-            if (cycle > 0)
+            if (cycle != 0)
             {
                 a = rad - (System.Math.PI * 2 * cycle);
+            }
+            if (a < 0.0)
+            {
+                a += System.Math.PI * 2;
             }
             return a;
         }
