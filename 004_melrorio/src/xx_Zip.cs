@@ -15,7 +15,8 @@ namespace melrorio
 		// Zips the contents of folder into zipFile; waits at most timeout milliseconds.
 		public static void Zip(String folder, String zipFile, FolderOptions options, int timeout)
 		{
-			System.Threading.Tasks.Task.Run(() => ZipFile.CreateFromDirectory(folder, zipFile)).Wait(timeout);
+			if (!System.Threading.Tasks.Task.Run(() => ZipFile.CreateFromDirectory(folder, zipFile)).Wait(timeout))
+				throw new TimeoutException("Zipping did not finish within the given timeout.");
 		}
 	}
 }
