@@ -554,7 +554,10 @@ namespace melrorio {
 
             foreach (xx_DataRow dataRow in Rows)
             {
-                AddToListSource(keyColumn, displayValueFormat, result, tableNamePrefix, kwd, keywordColumns, dataRow);
+                if (dataRow.RowState != DataRowState.Deleted)
+                {
+                    AddToListSource(keyColumn, displayValueFormat, result, tableNamePrefix, kwd, keywordColumns, dataRow);
+                }
             }
 
             result.Sort();
@@ -999,7 +1002,7 @@ namespace melrorio {
                     {
                         string colName = expr.Substring(1, expr.Length - 2);
                         DataRow[] currentRows = Select(filter);
-                        if (currentRows != null && currentRows.Length > 0)
+                        if (currentRows != null)
                         {
                             List<object> list = new List<object>(currentRows.Length);
 
