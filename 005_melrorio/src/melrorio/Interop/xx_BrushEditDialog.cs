@@ -605,7 +605,7 @@ namespace melrorio.Interop
 					case BrushEditType.Solid : result = new SolidBrush( SolidColor ); break;
 					case BrushEditType.Hatch : Color backColor = HatchBackColor; Color foreColor = HatchForeColor;
 										 			result = new HatchBrush( HatchStyle, foreColor, backColor ); break;
-					case BrushEditType.Bitmap : MemoryStream memstream = new MemoryStream(m_bitmap);
+					case BrushEditType.Bitmap : MemoryStream memstream = (m_bitmap != null && m_bitmap.Length > 0) ? new MemoryStream(m_bitmap) : null;
 												if ( memstream != null )
 												{
 													Image image = Image.FromStream( memstream, true );
@@ -634,6 +634,7 @@ namespace melrorio.Interop
 
 							Byte[] buffer = outStream.ToArray();
 							m_bitmap = buffer;
+							BrushType = BrushEditType.Bitmap;
 							
 							outStream.Close();
 						}
@@ -652,6 +653,7 @@ namespace melrorio.Interop
 								HatchBackColor = backColor;
 
 								this.HatchStyle = hb.HatchStyle;
+								BrushType = BrushEditType.Hatch;
 							}
 						}
 						else
@@ -663,6 +665,7 @@ namespace melrorio.Interop
 								{
 									Color color = sb.Color;
 									this.SolidColor = color;
+									BrushType = BrushEditType.Solid;
 								}
 							}
 						}
@@ -744,7 +747,7 @@ namespace melrorio.Interop
 											attrHatchStyle.Value = ((HatchStyle)HatchStyle).ToString();
 											el.Attributes.Append(attrHatchStyle);
 											break;
-				case BrushEditType.Bitmap : el.InnerText = Convert.ToBase64String(Bitmap);
+				case BrushEditType.Bitmap : if ( Bitmap != null ) el.InnerText = Convert.ToBase64String(Bitmap);
 											break;
 			}
 			
