@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using melrorio;
 using melrorio.Dimensioning;
 using Xunit;
@@ -37,6 +38,16 @@ namespace ZenriRel.Tests
             Assert.False(square.IsOn(new xx_GePoint3d(15, 5, 0)));
             Assert.True(square.IsOnEdge(new xx_GePoint3d(10, 5, 0), new xx_GeTol(1e-9)));
             Assert.False(square.IsOnEdge(new xx_GePoint3d(9, 5, 0), new xx_GeTol(1e-9)));
+        }
+
+        [Fact]
+        public void LinesMeetPolygonEdgesAndSegments()
+        {
+            Assert.Equal(new[] { new xx_GePoint3d(5, 0, 0), new xx_GePoint3d(5, 10, 0) }, Square(10).Get2DIntersections(new xx_GeLineSeg3d(5, -5, 0, 5, 15, 0)).OrderBy(p => p.Y));
+            Assert.True(new xx_GeLineSeg3d(0, 0, 0, 10, 0, 0).IsOn(new xx_GePoint3d(5, 0, 0), new xx_GeTol(1e-9)));
+            xx_GeInterval interval = xx_GeInterval.Parse("[-5 10]");
+            Assert.Equal(-5, interval.Min);
+            Assert.Equal(10, interval.Max);
         }
 
         [Fact]

@@ -35,6 +35,10 @@ namespace ZenriRel.Tests
             recess.AddPoint(300, 200, 0);
             area.Recesses.Add(recess);
             floor.AddArea("A2", "Revit Area");
+            SlabDefinition slab = new SlabDefinition();
+            slab.Recesses.Add(recess);
+            slab.Concrete = "C30";
+            ((Floor)floor).Definitions.Add(slab);
             xml.Write(file);
 
             XElement root = XDocument.Load(file).Root;
@@ -51,6 +55,9 @@ namespace ZenriRel.Tests
             Assert.Equal(0.866, readArea.GetDirection().Y);
             Assert.Single(read.GetFloor("Level 1").GetArea("A1").Recesses);
             Assert.NotNull(read.GetFloor("Level 1").GetArea("A2"));
+            SlabDefinition readSlab = read.GetDefinitions<SlabDefinition>().Single();
+            Assert.Single(readSlab.Recesses);
+            Assert.Equal("C30", readSlab.Concrete);
             read.Write(again);
             Assert.Equal(File.ReadAllText(file), File.ReadAllText(again));
         }

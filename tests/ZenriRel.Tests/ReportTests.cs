@@ -63,5 +63,18 @@ namespace ZenriRel.Tests
             Assert.True(plain > 0);
             Assert.True(ticked > plain, ticked + " <= " + plain);
         }
+
+        [Fact]
+        public void FieldsAndSectionsCopyOutAndTakeABorderColour()
+        {
+            xx_ReportDocument report = new xx_ReportDocument();
+            xx_TextField text = new xx_TextField("Header");
+            report.Details[0].Columns[0].Fields.Add(text);
+            Assert.Same(text, report.Details[0].Columns[0].Fields.ToArray().Single());
+            Assert.Same(report.Details[0], report.Details.ToArray().Single());
+            text.BorderColor = Color.Red;
+            Assert.Equal(Color.Red, text.BorderColor);
+            Assert.Equal(Color.Black, Pens.Black.Color);
+        }
     }
 }

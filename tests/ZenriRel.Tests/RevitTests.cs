@@ -49,6 +49,16 @@ namespace ZenriRel.Tests
         }
 
         [Fact]
+        public void ExportSlabsCancelledKeepsThePartsVisibility()
+        {
+            Host host = Model("floor 100 1 10 0 F1", "outline 0,0 6000,0 6000,4800 0,4800", "preselect 100");
+            host.Answers.Add("No");
+            string message;
+            host.Execute(new Command(), out message, TextWriter.Null);
+            Assert.Equal(PartsVisibility.ShowPartsAndOriginal, host.Document.ActiveView.PartsVisibility);
+        }
+
+        [Fact]
         public void ContoursTakeTheLargestLoopAsOuterContour()
         {
             Host host = Model("floor 100 1 10 0 F1", "opening 1000,1000 2000,1000 2000,2000", "outline 0,0 6000,0 6000,4800 0,4800");
@@ -91,6 +101,26 @@ namespace ZenriRel.Tests
             Assert.Equal(Utilities.CalculateDivideDistances(0, 6000 / 304.8, 1200 / 304.8, LayoutSide.kMiddle).Select(x => Math.Round(x * 304.8, 6)),
                 curves.Select(c => Math.Round(c.GetEndPoint(0).X * 304.8, 6)));
             Assert.Equal(6, PartUtils.GetAssociatedParts(host.Document, first.GetSourceElementIds().Single(), true, false).Count);
+        }
+
+        [Fact]
+        public void GenerateSlabsWithoutSideSectionFamilyKeepsTheChoices()
+        {
+            string catalog = Path.Combine(Utilities.SearchForCatalogsPath(), "NoSide");
+            Directory.CreateDirectory(catalog);
+            File.WriteAllText(Path.Combine(catalog, "NoSide.INI"), "[HC-200-1200]\nChannelSectionFamily=HC200-channel.rfa\n");
+            try
+            {
+                Host host = Model("floor 100 1 10 90 F1", "outline 0,0 6000,0 6000,3600 0,3600", "preselect 100");
+                host.Answers.AddRange(new[] { "OK SelectedManufacturer=NoSide SelectedType=HC SelectedThickness=200 SelectedWidth=1200", "OK" });
+                string message;
+                Assert.Equal(Result.Succeeded, host.Execute(new CreateFloorPartsCmd(), out message, TextWriter.Null));
+                Assert.Equal("NoSide", host.Document.GetElement(new ElementId(100)).Parameters.Cast<Parameter>().Single(x => x.Definition.Name == "Manufacturer").AsString());
+            }
+            finally
+            {
+                Directory.Delete(catalog, true);
+            }
         }
 
         [Fact]

@@ -16,11 +16,12 @@ namespace ZenriRel.Tests
             string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(dir, "LanEN"));
             string ini = Path.Combine(dir, "app.ini");
-            File.WriteAllText(ini, "[General]\r\nName=Alpha\r\nEnabled=1\r\nFixed=x\r\n[Other]\r\nName=Keep\r\n");
+            File.WriteAllText(ini, "[General]\r\nName=Alpha\r\nEnabled=1\r\nFixed=x\r\n[Other]\r\nName=Keep\r\nFlag=true\r\n");
             File.WriteAllText(Path.Combine(dir, "app.inr"), "[General]\r\nEnabled=bool\r\nFixed=text readonly=1\r\n");
             File.WriteAllText(Path.Combine(dir, "LanEN", "app.ind"), "[General]\r\nName=Shown name§second line\r\n");
             xx_IniDataSource source = new xx_IniDataSource(ini);
             source.ReadData();
+            Assert.True(source.QueryValue("Other", "Flag").As<bool>(false));
 
             xx_Editor editor = new xx_Editor(source);
             editor.LoadSection("General");

@@ -57,6 +57,16 @@ namespace ZenriRel.Tests
         }
 
         [Fact]
+        public void WildcardsMatchListsAndSingleCharacters()
+        {
+            Assert.True(xx_String.WildcardMatch("2000", "1999, 2000"));
+            Assert.True(xx_String.WildcardMatch("ab", "a?"));
+            Assert.False(xx_String.WildcardMatch("abc", "a?"));
+            System.Threading.Tasks.Task<bool> both = System.Threading.Tasks.Task.Run(() => xx_String.WildcardMatch("ab", "**"));
+            Assert.True(both.Wait(5000) && both.Result);
+        }
+
+        [Fact]
         public void GetWcStringCollectsMatchingSections()
         {
             xx_IniEdit ini = new xx_IniEdit(WriteIni("Acme.INI", "[Catalog/Acme]\nFamilyDir=Families\n[Catalog/Old]\nFamilyDir=Old\nName=x\n[Other]\nFamilyDir=No\n"));

@@ -31,6 +31,8 @@ namespace ZenriRel.Tests
             output.Columns.Add("Qty", typeof(int));
             output.Columns.Add("Batch", typeof(string));
             module.Variables.Add("Batch", "B1");
+            DataTable skipped = module.DsDestination.Tables.Add("Skipped");
+            skipped.Columns.Add("Name", typeof(string));
 
             xx_Flow flow = new xx_Flow("rows", module);
             flow.Source = new xx_DataSetSource(Source(new object[] { "a", "1" }, new object[] { "skip", "2" }, new object[] { "b", "12" }, new object[] { "c", "x" }), "In");
@@ -41,8 +43,11 @@ namespace ZenriRel.Tests
             write.Mappings.Add(new xx_Mapping("Name", "Name"));
             write.Mappings.Add(new xx_Mapping("Count", "Qty"));
             write.Mappings.Add(new xx_Mapping(xx_Mapping.VARIABLES, "Batch", "Out", "Batch"));
+            xx_WriteDataSetTask skip = new xx_WriteDataSetTask(module.DsDestination, "Skipped", "skip", flow);
+            skip.Mappings.Add(new xx_Mapping("Name", "Name"));
             flow.Source.StartTask = condition;
             condition.NextTask = convert;
+            condition.NextFalseTask = skip;
             convert.NextTask = write;
             xx_ModuleVersion version = new xx_ModuleVersion(new Version(1, 0));
             version.Flows.Add(flow);
@@ -51,6 +56,7 @@ namespace ZenriRel.Tests
             module.Execute(new Version(1, 0));
 
             Assert.Equal(new[] { "a:1:B1", "b:12:B1" }, output.Rows.Cast<DataRow>().Select(r => r["Name"] + ":" + r["Qty"] + ":" + r["Batch"]));
+            Assert.Equal(new[] { "skip" }, skipped.Rows.Cast<DataRow>().Select(r => r["Name"]));
             Assert.Contains(errors.Collection, e => e.Number == 1623 && e.ErrorType == xx_ErrorTypes.Error);
             Assert.False(module.IsExecuting);
         }
