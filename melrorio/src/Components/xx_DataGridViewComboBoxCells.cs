@@ -469,9 +469,9 @@ namespace melrorio.Components
                 value = dependedDataSource.NullValue;
               }
               // reset or set all first
-              foreach (xx_DependendComboboxDataSource employeesNullValue in this.Column.DependedDataSources.Values)
+              foreach (xx_DependendComboboxDataSource dataSource in this.Column.DependedDataSources.Values)
               {
-                drw[employeesNullValue.DataPropertyName] = employeesNullValue.NullValue;
+                drw[dataSource.DataPropertyName] = dataSource.NullValue;
               }
               // And then select the Right one !
               if (dependedDataSource != null)

@@ -233,13 +233,13 @@ namespace melrorio.Components
                 val = xx_Convert.ToDouble(convertUnitEventArgs.Value.ToString());
             }
 
-            double? krVal = null;
+            double? internalVal = null;
             if (val != null)
             {
-                krVal = xx_UnitConvert.FromDisplayValue((double?)val, this.GetConversionFactor()); 
+                internalVal = xx_UnitConvert.FromDisplayValue((double?)val, this.GetConversionFactor()); 
             }
                 
-            e.Value = this.ToObjectValue(krVal);            
+            e.Value = this.ToObjectValue(internalVal);            
         }
 
         protected virtual void OnFormatUnitValue(object sender, ConvertEventArgs e)

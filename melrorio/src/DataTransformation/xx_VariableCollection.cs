@@ -98,9 +98,9 @@ namespace melrorio.DataTransformation
             Add(key, val, visible, isreadonly, category, desc, null);
         }
 
-        public void Add(string key, object val, bool visible, bool isreadonly, string category, string desc, Type converter)
+        public void Add(string key, object val, bool visible, bool isreadonly, string category, string desc, Type editor)
         {
-            xx_Variable var = new xx_Variable(val, visible, isreadonly, category, desc, converter);
+            xx_Variable var = new xx_Variable(val, visible, isreadonly, category, desc, editor);
             Add(key, (xx_IVariable)var);
         }
 

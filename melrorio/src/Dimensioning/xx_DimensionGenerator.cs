@@ -308,26 +308,26 @@ namespace melrorio.Dimensioning
 		/// <returns>The generated dimensions.</returns>
 		public xx_GeLinearDimension[] ProjectContinuousOnX(IEnumerable<xx_GePoint3d> points, xx_ProjectionOnXDirection projectionDir)
 		{
-			IOrderedEnumerable<xx_GePoint3d> rateData = from pos in points orderby pos.X select pos;
+			IOrderedEnumerable<xx_GePoint3d> sortedPoints = from pos in points orderby pos.X select pos;
 
 			List<xx_GeLinearDimension> projectionLines = new List<xx_GeLinearDimension>();
 
-			IEnumerator<xx_GePoint3d> rateDataEnumerator = rateData.GetEnumerator();
+			IEnumerator<xx_GePoint3d> sortedPointsEnumerator = sortedPoints.GetEnumerator();
 
-			if (rateDataEnumerator.MoveNext())
+			if (sortedPointsEnumerator.MoveNext())
 			{
-				xx_GePoint3d rateDataItem = rateDataEnumerator.Current;
+				xx_GePoint3d previousPoint = sortedPointsEnumerator.Current;
 
-				while (rateDataEnumerator.MoveNext())
+				while (sortedPointsEnumerator.MoveNext())
 				{
-					xx_GeLinearDimension newProjectionLine = this.ProjectOnX(rateDataItem, rateDataEnumerator.Current, projectionDir);
+					xx_GeLinearDimension newProjectionLine = this.ProjectOnX(previousPoint, sortedPointsEnumerator.Current, projectionDir);
 
 					if (newProjectionLine != null)
 					{
 						projectionLines.Add(newProjectionLine);
 					}
 
-					rateDataItem = rateDataEnumerator.Current;
+					previousPoint = sortedPointsEnumerator.Current;
 				}
 			}
 
@@ -350,26 +350,26 @@ namespace melrorio.Dimensioning
 		/// <returns>The generated dimensions.</returns>
 		public xx_GeLinearDimension[] ProjectContinuousOnY(IEnumerable<xx_GePoint3d> points)
 		{
-			IOrderedEnumerable<xx_GePoint3d> rateData = from pos in points orderby pos.Y select pos;
+			IOrderedEnumerable<xx_GePoint3d> sortedPoints = from pos in points orderby pos.Y select pos;
 
 			List<xx_GeLinearDimension> projectionLines = new List<xx_GeLinearDimension>();
 
-			IEnumerator<xx_GePoint3d> rateDataEnumerator = rateData.GetEnumerator();
+			IEnumerator<xx_GePoint3d> sortedPointsEnumerator = sortedPoints.GetEnumerator();
 
-			if (rateDataEnumerator.MoveNext())
+			if (sortedPointsEnumerator.MoveNext())
 			{
-				xx_GePoint3d rateDataItem = rateDataEnumerator.Current;
+				xx_GePoint3d previousPoint = sortedPointsEnumerator.Current;
 
-				while (rateDataEnumerator.MoveNext())
+				while (sortedPointsEnumerator.MoveNext())
 				{
-					xx_GeLinearDimension newProjectionLine = this.ProjectOnY(rateDataItem, rateDataEnumerator.Current);
+					xx_GeLinearDimension newProjectionLine = this.ProjectOnY(previousPoint, sortedPointsEnumerator.Current);
 
 					if (newProjectionLine != null)
 					{
 						projectionLines.Add(newProjectionLine);
 					}
 
-					rateDataItem = rateDataEnumerator.Current;
+					previousPoint = sortedPointsEnumerator.Current;
 				}
 			}
 

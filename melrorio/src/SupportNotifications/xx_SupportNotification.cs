@@ -155,10 +155,10 @@ namespace melrorio.SupportNotifications
 				{
 					foreach (Type type in typeList)
 					{
-						Type[] integerfaceList = type.GetInterfaces();
-						foreach (Type integerface in integerfaceList)
+						Type[] interfaceList = type.GetInterfaces();
+						foreach (Type interfaceType in interfaceList)
 						{
-							if (Object.Equals(typeof(xx_ISupportNotificationApplication), integerface))
+							if (Object.Equals(typeof(xx_ISupportNotificationApplication), interfaceType))
 							{
 								xx_ISupportNotificationApplication notification = Activator.CreateInstance(type) as xx_ISupportNotificationApplication;
 								if (notification != null && !String.IsNullOrEmpty(notification.Name))

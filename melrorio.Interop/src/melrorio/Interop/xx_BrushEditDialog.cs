@@ -69,7 +69,7 @@ namespace melrorio.Interop
 		protected byte[] m_bitmap;
 
 		// name of the DashStyle item that is removed from the line type combobox
-		protected object test;
+		protected object m_customDashStyleName;
 
 		public xx_BrushEditDialog()
 		{
@@ -96,10 +96,10 @@ namespace melrorio.Interop
 				// fill the DashStyle Combobox
 				string[] str = Enum.GetNames( typeof (DashStyle) );
 			
-				test = Enum.GetName( typeof (DashStyle), DashStyle.Custom );
+				m_customDashStyleName = Enum.GetName( typeof (DashStyle), DashStyle.Custom );
 				comboBoxLineType.Items.AddRange ( str );
 				// remove "Custom" item because it is not supported
-				comboBoxLineType.Items.Remove( test );
+				comboBoxLineType.Items.Remove( m_customDashStyleName );
 				comboBoxLineType.SelectedIndex = 0;
 				
 				// fill the HatchStyle ComboBox

@@ -393,7 +393,7 @@ namespace melrorio.Settings.Forms
 
             if (!string.IsNullOrEmpty(ext))
             {
-                string filename = Path.GetExtension(fullFileName);
+                string extension = Path.GetExtension(fullFileName);
                 string[] exts = xx_ParserHelper.ParseArray<string>(ext);
 
                 bool found = false;
@@ -402,7 +402,7 @@ namespace melrorio.Settings.Forms
                     string f = CreateFilter(ex);
                     ext = ex.Trim();
 
-                    if (ex.EndsWith(filename, StringComparison.InvariantCulture))
+                    if (ex.EndsWith(extension, StringComparison.InvariantCulture))
                     {
                         found = true;
                         filter.Insert(0, f);
@@ -415,7 +415,7 @@ namespace melrorio.Settings.Forms
 
                 if (!found)
                 {
-                    string f = CreateFilter(filename);
+                    string f = CreateFilter(extension);
                     filter.Insert(0, f);
                 }
             }
