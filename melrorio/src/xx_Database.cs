@@ -112,9 +112,9 @@ namespace melrorio
         /// internally used common construction method
         /// </summary>
         /// <param name="provider">The Provider to use</param>
-        /// <param name="m_connectionString">The connection string</param>
+        /// <param name="connectionString">The connection string</param>
         /// <param name="keepOpen">Donot close database connections when commandexecution completes.</param>
-        private void Initialize(string provider, string m_connectionString, bool keepOpen)
+        private void Initialize(string provider, string connectionString, bool keepOpen)
         {
             m_keepOpen = keepOpen;
             m_fac = DbProviderFactories.GetFactory(provider);
@@ -130,11 +130,11 @@ namespace melrorio
 
             try
             {
-                m_connection.ConnectionString = m_connectionString;
+                m_connection.ConnectionString = connectionString;
             }
             catch
             {
-                xx_Debug.Fail(string.Format("The connectionstring was not correct. '{0}'", MaskConnectionString(m_connectionString)), 11300);
+                xx_Debug.Fail(string.Format("The connectionstring was not correct. '{0}'", MaskConnectionString(connectionString)), 11300);
             }
         }
 

@@ -411,7 +411,7 @@ namespace melrorio
 
             if (IsDbTypeOf(value, typeof(float)))
             {
-                double rounded= Math.Round((double)xx_DbConvert.ToFloat(value), 0);
+                double rounded= Math.Round(xx_DbConvert.ToFloat(value), 0);
                 try
                 {
                     result = (int)rounded;

@@ -130,7 +130,7 @@ namespace melrorio
             return value;
         }
 
-        public string[] CalculateLineBreaks(string text, RectangleF layoutRect, StringFormat formatFormat)
+        public string[] CalculateLineBreaks(string text, RectangleF layoutRect, StringFormat stringFormat)
         {
             if (string.IsNullOrEmpty(text))
                 throw new ArgumentException("text cannot be null or empty");
@@ -138,7 +138,7 @@ namespace melrorio
             //This function should be called only when formatting for a multiline text that is to be shown or printed on paper.
             //It will calculate the lines based on the word and character breaks on a well defined layoutRect width.
             StringBuilder sb = new StringBuilder(text.Length);
-            RectangleF[] rects = CalculateCharBounds(text, layoutRect, formatFormat);
+            RectangleF[] rects = CalculateCharBounds(text, layoutRect, stringFormat);
             int i = 0;
             float lasty = 0;
             if(rects.Length>0)

@@ -63,17 +63,17 @@ namespace melrorio
 				{
 					for (int i = 0; i < region.InnerRings; i++)
 					{
-						foreach (xx_GePoint3d face in region.GetInnerRingPoints(i))
+						foreach (xx_GePoint3d point in region.GetInnerRingPoints(i))
 						{
-							points.Add(new xx_GePoint3d(face.X, face.Y, face.Z));
+							points.Add(new xx_GePoint3d(point.X, point.Y, point.Z));
 						}
 					}
 
 					for (int i = 0; i < region.OuterRings; i++)
 					{
-						foreach (xx_GePoint3d face in region.GetOuterRingPoints(i))
+						foreach (xx_GePoint3d point in region.GetOuterRingPoints(i))
 						{
-							points.Add(new xx_GePoint3d(face.X, face.Y, face.Z));
+							points.Add(new xx_GePoint3d(point.X, point.Y, point.Z));
 						}
 					}
 				}

@@ -72,8 +72,7 @@ namespace melrorio
             get
             {
                 string path = this.FullPath;
-                string direcory = System.IO.Path.GetDirectoryName( path );
-                return direcory;
+                return System.IO.Path.GetDirectoryName( path );
             }
         }
 
@@ -86,8 +85,7 @@ namespace melrorio
             get
             {
                 string path = this.FullPath;
-                string file = System.IO.Path.GetFileName( path );
-                return file;
+                return System.IO.Path.GetFileName( path );
             }
         }
 

@@ -10,8 +10,7 @@ namespace melrorio
 			{
 				string invalidChars = new string(System.IO.Path.GetInvalidPathChars());
 				invalidChars = System.Text.RegularExpressions.Regex.Escape(invalidChars);
-				string expr = string.Format("^[^{0}]+$", invalidChars);
-				return expr;
+				return string.Format("^[^{0}]+$", invalidChars);
 			}
 		}
 
@@ -21,8 +20,7 @@ namespace melrorio
 			{
 				string invalidChars = new string(System.IO.Path.GetInvalidFileNameChars());
 				invalidChars = System.Text.RegularExpressions.Regex.Escape(invalidChars);
-				string expr = string.Format("^[^{0}]+$", invalidChars);
-				return expr;
+				return string.Format("^[^{0}]+$", invalidChars);
 			}
 		}
 	}

@@ -89,14 +89,14 @@ namespace melrorio
                 doubleValue = xx_Convert.ToDouble(string.Format("{0}", value), invariantCulture);
             }
 
-            double bed = double.NaN;
+            double modelValue = double.NaN;
 
             if (factor != 0.0)
             {
-                bed = doubleValue / factor;
+                modelValue = doubleValue / factor;
             }            
 
-            return bed;
+            return modelValue;
         }
 
         public static double Convert(object value, double currentUnitFactor, double desiredUnitFactor)

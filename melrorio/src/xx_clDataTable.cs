@@ -735,7 +735,7 @@ namespace melrorio {
                 else if (value is string)
                 {
                     // ' = First letter is a special character in excel
-                    value = string.Format("'{0}", (string)value);
+                    value = string.Format("'{0}", value);
                 }
             }
 

@@ -716,7 +716,7 @@ namespace melrorio.Components
 
         protected override void OnCurrentCellChanged(EventArgs e)
         {
-            if ((((object)(this.m_prevCell)) != ((object)(this.CurrentCell))))
+            if ((this.m_prevCell != this.CurrentCell))
             {
                 if ((((this.m_prevCell != null)
                             && (this.CurrentCell != null))
@@ -1099,10 +1099,8 @@ namespace melrorio.Components
         public object[] GetDataBoundItems()
         {
             List<object> res = new List<object>(this.Rows.Count);
-            DataGridViewRow row;
-            foreach (DataGridViewRow temp in this.Rows)
+            foreach (DataGridViewRow row in this.Rows)
             {
-                row = temp;
                 if ((row.DataBoundItem != null))
                 {
                     res.Add(row.DataBoundItem);

@@ -280,7 +280,7 @@ namespace melrorio.Components
                 DataRow[] drw = xx_DbConvert.ToDataTable(m_dataSource).Select(xx_DbConvert.ToEqualSelectExpression(m_valueMember, this.Value));
                 if (drw.Length == 1)
                 {   // aktuelle Row im grid
-                    DataGridView dgv = this.DataGridView as DataGridView;
+                    DataGridView dgv = this.DataGridView;
                     if (dgv != null)
                     {
                         DataRowView DataRowView = dgv.CurrentRow.DataBoundItem as DataRowView;

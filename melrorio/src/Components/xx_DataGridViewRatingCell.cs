@@ -112,7 +112,7 @@ namespace melrorio.Components
 
         protected override object GetFormattedValue(object value, int rowIndex, ref DataGridViewCellStyle cellStyle, System.ComponentModel.TypeConverter valueTypeConverter, System.ComponentModel.TypeConverter formattedValueTypeConverter, DataGridViewDataErrorContexts context)
         {
-            object obj = (object)1;
+            object obj = 1;
 
             // Workaround if new row is drawn The GetValue methode failed.
             if (rowIndex < DataGridView.Rows.Count - 1)

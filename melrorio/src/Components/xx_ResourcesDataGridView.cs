@@ -815,7 +815,7 @@ namespace melrorio.Components
                     if (search != null && string.Equals(search.ToUpper(), "***TRANS***"))
                     {
                         int totalColumns = 0;
-                        xx_DataTable displayColumnTable = ((xx_DataTable)Resources).Distinct(languageFilter, null, Resources.languageColumn);
+                        xx_DataTable displayColumnTable = Resources.Distinct(languageFilter, null, Resources.languageColumn);
                         if (displayColumnTable != null)
                         {
                             totalColumns = displayColumnTable.Rows.Count;

@@ -236,7 +236,7 @@ namespace melrorio.Components
             double? internalVal = null;
             if (val != null)
             {
-                internalVal = xx_UnitConvert.FromDisplayValue((double?)val, this.GetConversionFactor()); 
+                internalVal = xx_UnitConvert.FromDisplayValue(val, this.GetConversionFactor()); 
             }
                 
             e.Value = this.ToObjectValue(internalVal);            
@@ -289,7 +289,7 @@ namespace melrorio.Components
             double? uiVal = null;
             if (val != null)
             {
-                uiVal = xx_UnitConvert.ToDisplayValue((double?)val, this.GetConversionFactor());
+                uiVal = xx_UnitConvert.ToDisplayValue(val, this.GetConversionFactor());
             }
 
             return uiVal;

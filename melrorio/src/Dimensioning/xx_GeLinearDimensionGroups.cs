@@ -97,8 +97,7 @@ namespace melrorio.Dimensioning
                 }
             }
 
-            var it = data.GetEnumerator();
-            return it;
+            return data.GetEnumerator();
         }
 
         public IEnumerator<xx_GeLinearDimensionGroup> GetEnumerator()

@@ -200,9 +200,7 @@ namespace melrorio.Reports
         predecessorLocation.X += predecessorBounds.Width;
       }
 
-      xx_GeMatrix3d m = xx_GeMatrix3d.Translation(predecessorLocation);
-
-      return m;
+      return xx_GeMatrix3d.Translation(predecessorLocation);
     }
   }
 

@@ -83,7 +83,7 @@ namespace melrorio.Settings
         /// </summary>
         public override int GetHashCode()
         {
-            return m_name.ToString().GetHashCode();
+            return m_name.GetHashCode();
         }
 
         /// <summary>

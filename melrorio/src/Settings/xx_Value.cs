@@ -94,7 +94,7 @@ namespace melrorio.Settings
         /// <returns>The converted value or <paramref name="defaultValue"/>.</returns>
         public T As<T>(T defaultValue)
         {
-            return (T)As(typeof(T), (object)defaultValue);
+            return (T)As(typeof(T), defaultValue);
         }
 
         /// <summary>
