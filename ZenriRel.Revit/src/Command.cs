@@ -191,7 +191,7 @@ namespace ZenriRel.Revit
                                                 case "Angle":
                                                     Transform rotate = Transform.CreateRotationAtPoint(XYZ.BasisZ, param.AsDouble(), XYZ.Zero);
                                                     XYZ firstPoint = XYZ.Zero;
-                                                    XYZ secondPoint = rotate.OfPoint(new XYZ(1.0, 0.0, 0.0));
+                                                    XYZ secondPoint = rotate.OfPoint(XYZ.BasisX);
                                                     if (sharedCoordinates)
                                                     {
                                                         secondPoint = TransformToSharedCoordinates(secondPoint, commandData.Application.ActiveUIDocument.Document);
@@ -488,10 +488,8 @@ namespace ZenriRel.Revit
 
         public XYZ TransformToSharedCoordinates(XYZ p, Document doc)
         {
-            XYZ sc = XYZ.Zero;
             Transform projectLocationTransform = GetProjectLocationTransform(doc);
-            XYZ result = projectLocationTransform.OfPoint(p);
-            return result;
+            return projectLocationTransform.OfPoint(p);
         }
 
         private Transform GetProjectLocationTransform(Document doc)

@@ -327,7 +327,7 @@ namespace ZenriRel.Revit
                     trans.Start();
                     foreach (var part in parts)
                     {
-                      ElementId elemId = part as ElementId;
+                      ElementId elemId = part;
                       if (elemId != null)
                         doc.Delete(elemId);
                     }
@@ -501,13 +501,13 @@ namespace ZenriRel.Revit
                               {
                                 if (iterator.MoveNext())
                                 {
-                                  ElementId id = iterator.Current as ElementId;
+                                  ElementId id = iterator.Current;
                                   ICollection<ElementId> channelParts = PartUtils.GetAssociatedParts(doc, id, true, false);
                                   if (channelParts.Count > 0 && PartUtils.ArePartsValidForDivide(doc, channelParts))
                                   {
                                     trans = new Transaction(doc, "Divide Channels");
                                     trans.Start();
-                                    Plane axisTangent = Plane.CreateByNormalAndOrigin(rot, new XYZ(0, 0, 0));
+                                    Plane axisTangent = Plane.CreateByNormalAndOrigin(rot, XYZ.Zero);
                                     SketchPlane profileSketchPlane = SketchPlane.Create(doc, axisTangent);
 
                                     List<Curve> channels = new List<Curve>();

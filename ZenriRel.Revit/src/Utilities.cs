@@ -35,7 +35,7 @@ namespace ZenriRel.Revit
 
             IList<Element> familyCollection = familyCollector.ToElements();
 
-            foreach (Element e in (List<Element>)familyCollection)
+            foreach (Element e in familyCollection)
             {
                 Family potentialFamily = e as Family;
                 if (null != potentialFamily)
@@ -75,7 +75,7 @@ namespace ZenriRel.Revit
 
             IList<Element> curveCollection = curveCollector.ToElements();
 
-            foreach (Element e in (List<Element>)curveCollection)
+            foreach (Element e in curveCollection)
             {
                 CurveElement potentialCurveElement = e as CurveElement;
                 if (null != potentialCurveElement)
@@ -377,7 +377,6 @@ namespace ZenriRel.Revit
             {
                 t.Start();
 
-                PartsVisibility currentPartsvisibility = commandData.Application.ActiveUIDocument.Document.ActiveView.PartsVisibility;
 
                 commandData.Application.ActiveUIDocument.Document.ActiveView.PartsVisibility = partsVisibility;
 

@@ -596,8 +596,7 @@ namespace albelix.Xml
                 }
             }
             Version current = new Version(version);
-            Version min     = new Version(major, minor, build, revision);
-            Version minimum = min;
+            Version minimum = new Version(major, minor, build, revision);
             bool atleast = current >= minimum;
             if (!atleast)
             {

@@ -88,8 +88,7 @@ namespace melrorio.Interop
 				int i;
 				for ( i = 0; i < 6 ; i++ )
 				{
-					int k = i;
-					comboBoxLineWidth.Items.Add( k.ToString() );
+					comboBoxLineWidth.Items.Add( i.ToString() );
 				}
 				comboBoxLineWidth.SelectedIndex = 0;
 			
@@ -103,8 +102,7 @@ namespace melrorio.Interop
 				comboBoxLineType.SelectedIndex = 0;
 				
 				// fill the HatchStyle ComboBox
-				HatchStyle hs = new HatchStyle();
-				string[] strHatch = Enum.GetNames( hs.GetType() );
+				string[] strHatch = Enum.GetNames( typeof(HatchStyle) );
 			
 				comboBoxHatch.Items.AddRange( strHatch );
 				comboBoxHatch.SelectedIndex = 0;
@@ -586,8 +584,7 @@ namespace melrorio.Interop
 		public HatchStyle HatchStyle
 		{
 			get { return getHatchStyle( this.comboBoxHatch.SelectedIndex ); }
-			set { HatchStyle hs = new HatchStyle();
-						string str = Enum.GetName( hs.GetType(), value ); comboBoxHatch.Text = str;
+			set { string str = Enum.GetName( typeof(HatchStyle), value ); comboBoxHatch.Text = str;
 						brushPreview.Invalidate(); }
 		}
 		public byte[] Bitmap
@@ -622,7 +619,7 @@ namespace melrorio.Interop
 			set
 			{
 				Type t = value.GetType();
-				if ( t != (Type)null )
+				if ( t != null )
 				{
 					if ( t.Equals ( typeof( TextureBrush ) ) )
 					{
@@ -707,7 +704,7 @@ namespace melrorio.Interop
 			XmlAttribute attrBorderWidth = xDoc.CreateAttribute("borderwidth");
 			XmlAttribute attrBorderDashStyle = xDoc.CreateAttribute("borderdashstyle");
 					
-			attrType.Value = ((BrushEditType)BrushType).ToString();
+			attrType.Value = BrushType.ToString();
 			el.Attributes.Append(attrType);
 
 			Int32 solidArgb;
@@ -724,7 +721,7 @@ namespace melrorio.Interop
 			attrBorderWidth.Value = borderWidth.ToString();
 			el.Attributes.Append(attrBorderWidth);
 
-			attrBorderDashStyle.Value = ((DashStyle)BorderDashStyle).ToString();
+			attrBorderDashStyle.Value = BorderDashStyle.ToString();
 			el.Attributes.Append(attrBorderDashStyle);
 
 			switch ( BrushType )
@@ -744,7 +741,7 @@ namespace melrorio.Interop
 											attrBackColor.Value = backArgb.ToString();
 											el.Attributes.Append(attrBackColor);	
 											
-											attrHatchStyle.Value = ((HatchStyle)HatchStyle).ToString();
+											attrHatchStyle.Value = HatchStyle.ToString();
 											el.Attributes.Append(attrHatchStyle);
 											break;
 				case BrushEditType.Bitmap : if ( Bitmap != null ) el.InnerText = Convert.ToBase64String(Bitmap);
@@ -805,8 +802,7 @@ namespace melrorio.Interop
 															SolidColor = tempColor;
 															break;
 								case BrushEditType.Hatch:  BrushType = BrushEditType.Hatch;
-															HatchStyle hs = new HatchStyle();
-															temp = Enum.Parse(hs.GetType(), reader.GetAttribute("hatchstyle"));
+															temp = Enum.Parse(typeof(HatchStyle), reader.GetAttribute("hatchstyle"));
 															tempInt = XmlConvert.ToInt32( reader.GetAttribute("forecolor") );
 															int tempInt2 = XmlConvert.ToInt32( reader.GetAttribute("backcolor") );
 															tempColor = Color.FromArgb( tempInt );
@@ -1004,7 +1000,6 @@ namespace melrorio.Interop
 				e.DrawBackground();
 			}
 
-			lineText = lineText.ToString();
 			startPoint.X = e.Bounds.X + 55;
 			startPoint.Y = e.Bounds.Y + 2;
 
@@ -1253,9 +1248,7 @@ namespace melrorio.Interop
 		protected HatchStyle getHatchStyle( int index )
 		{
 			string str = comboBoxHatch.Items[index].ToString();
-			HatchStyle hatchStyle = new HatchStyle();
-
-			return (HatchStyle)Convert.ToInt32( Enum.Parse(hatchStyle.GetType(), str) );
+			return (HatchStyle)Convert.ToInt32( Enum.Parse(typeof(HatchStyle), str) );
 		}
 		protected DashStyle getDashStyle( int index )
 		{
