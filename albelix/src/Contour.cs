@@ -12,7 +12,7 @@ namespace albelix.Xml {
   [ComVisible(true)]
   [ClassInterface(ClassInterfaceType.None)]
   [ComDefaultInterface(typeof(IContour))]
-  [Guid("C5F117E2-B43E-440b-9F21-BF35C92AE0EE")]
+  [Guid(ComGuids.CLSID_CONTOUR)]
   public class Contour 
     : xx_ElementList<ContourPoint>,
     IContour

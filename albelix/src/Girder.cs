@@ -9,7 +9,7 @@ namespace albelix.Xml {
   [ComVisible(true)]
   [ClassInterface(ClassInterfaceType.None)]
   [ComDefaultInterface(typeof(IGirder))]
-  [Guid("B0761B65-8D6E-43b7-A562-3E7B4FD6F704")]
+  [Guid(ComGuids.CLSID_GIRDERDEFINITION)]
   public class Girder 
     : Rebar,
     IGirder

@@ -5,7 +5,7 @@ namespace albelix.Xml
 {
 	[ComVisible(true)]
 	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
-	[Guid("D547E59E-0D5F-4d05-8810-675D5E83DED0")]
+	[Guid(ComGuids.GUID_IREBAR)]
 	public interface IRebar : IObject
 	{
 		[DispId(1)]

@@ -5,7 +5,7 @@ namespace albelix.Xml
 {
 	[ComVisible(true)]
 	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
-	[Guid("F4D7FDDD-9C9E-4cfc-AEAE-1F0C79DE7940")]
+	[Guid(ComGuids.GUID_IRECESS)]
 	public interface IRecess
 	{
 		[DispId(1)]

@@ -12,7 +12,7 @@ namespace albelix.Xml
 
 	[ComVisible(true)]
 	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
-	[Guid("671C0E54-78EE-4464-B668-F6A7891F5E35")]
+	[Guid(ComGuids.GUID_IREINFORCEMENTTYPE)]
 	public interface IReinforcement : IObject
 	{
 		[DispId(1)]

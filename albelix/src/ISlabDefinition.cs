@@ -5,7 +5,7 @@ namespace albelix.Xml
 {
 	[ComVisible(true)]
 	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
-	[Guid("BEAB6239-C9AF-417c-970E-86FA9E537E0F")]
+	[Guid(ComGuids.GUID_ISLABDEFINITION)]
 	public interface ISlabDefinition : IGeometryDefinition
 	{
 		[DispId(1)]

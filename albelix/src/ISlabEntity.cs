@@ -18,7 +18,7 @@ namespace albelix.Xml
 
 	[ComVisible(true)]
 	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
-	[Guid("BE9E90A0-707F-4535-BFFB-A3C861EA470D")]
+	[Guid(ComGuids.GUID_ISLABENTITY)]
 	public interface ISlabEntity : ICargoEntity
 	{
 		[DispId(1)]

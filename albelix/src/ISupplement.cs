@@ -5,7 +5,7 @@ namespace albelix.Xml
 {
 	[ComVisible(true)]
 	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
-	[Guid("71C67C2A-5E0D-4ba7-9C89-DEA750588675")]
+	[Guid(ComGuids.GUID_ISUPPLEMENT)]
 	public interface ISupplement : IObject
 	{
 		[DispId(1)]

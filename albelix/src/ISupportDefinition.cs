@@ -5,7 +5,7 @@ namespace albelix.Xml
 {
 	[ComVisible(true)]
 	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
-	[Guid("290703B5-7E9B-4df4-8D68-BF26E4E5FAAC")]
+	[Guid(ComGuids.GUID_ISUPPORTDEFINITION)]
 	public interface ISupportDefinition : IGeometryDefinition
 	{
 		[DispId(1)]

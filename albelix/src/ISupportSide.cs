@@ -5,7 +5,7 @@ namespace albelix.Xml
 {
 	[ComVisible(true)]
 	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
-	[Guid("66FE5238-6D31-4d44-94CF-F198BDD9E075")]
+	[Guid(ComGuids.GUID_ISUPPORTSIDE)]
 	public interface ISupportSide
 	{
 		[DispId(1)]

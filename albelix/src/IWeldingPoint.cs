@@ -5,7 +5,7 @@ namespace albelix.Xml
 {
 	[ComVisible(true)]
 	[InterfaceType(ComInterfaceType.InterfaceIsDual)]
-	[Guid("8229E410-2D4D-43a1-B7BE-C820056F69D3")]
+	[Guid(ComGuids.GUID_IWELDINGPOINT)]
 	public interface IWeldingPoint
 	{
 		[DispId(1)]

@@ -15,7 +15,7 @@ namespace albelix.Xml
 	// Interface
 	
 	[ComVisible(true),
-		Guid("DC5FAAF6-2DE3-43e3-9A44-CF550E25F4BE"),
+		Guid(ComGuids.GUID_ILAYOUTPLAN),
 		InterfaceType(ComInterfaceType.InterfaceIsDual)
 	]
 	public interface ILayoutplan
@@ -75,7 +75,7 @@ namespace albelix.Xml
 
 	
 	[ComVisible(true),
-		Guid("084FC472-F880-4a32-A53C-592F354AA422"),
+		Guid(ComGuids.GUID_IOBJECT),
 		InterfaceType(ComInterfaceType.InterfaceIsDual)
 	]
 	public interface IObject
@@ -94,7 +94,7 @@ namespace albelix.Xml
 	}
 
 	[ComVisible(true),
-		Guid("BFFC590F-EA6C-49e1-A66C-6AEA1C957E38"),
+		Guid(ComGuids.GUID_IFLOOR),
 		InterfaceType(ComInterfaceType.InterfaceIsDual)
 	]
 	public interface IFloor: IObject
@@ -135,7 +135,7 @@ namespace albelix.Xml
 	
 
 	[ComVisible(true),
-		Guid("60821727-61DC-4252-B45F-B3A12894DE1D"),
+		Guid(ComGuids.GUID_ICONTOURPOINT),
 		InterfaceType(ComInterfaceType.InterfaceIsDual)
 	]
 	public interface IContourPoint
@@ -170,7 +170,7 @@ namespace albelix.Xml
 	}
 
 	[ComVisible(true),
-		Guid("F561C47A-457E-46ad-977D-0DA0AB1DFF27"),
+		Guid(ComGuids.GUID_IGEOMETRYDEFINITION),
 		InterfaceType(ComInterfaceType.InterfaceIsDual)
 	]
 	public interface IGeometryDefinition: IObjectDefinition
@@ -213,7 +213,7 @@ namespace albelix.Xml
 	}
 
 	[ComVisible(true),
-		Guid("0112DEA6-319F-4E39-A632-11219E44C852"),
+		Guid(ComGuids.GUID_IMEASURE),
 		InterfaceType(ComInterfaceType.InterfaceIsDual)
 	]
 	public interface IMeasure
@@ -237,7 +237,7 @@ namespace albelix.Xml
 	}
 
 	[ComVisible(true),
-		Guid("719FE2FA-0263-4607-B253-A44479A8BE9D"),
+		Guid(ComGuids.GUID_ILINE),
 		InterfaceType(ComInterfaceType.InterfaceIsDual)
 	]
 	public interface ILine
@@ -258,7 +258,7 @@ namespace albelix.Xml
 	}
 
 	[ComVisible(true),
-		Guid("7F4AC1AB-F057-4c36-872E-F6C6FFE0EE75"),
+		Guid(ComGuids.GUID_ICONTOUR),
 		InterfaceType(ComInterfaceType.InterfaceIsDual)
 	]
 	public interface IContour
@@ -287,7 +287,7 @@ namespace albelix.Xml
 	}
 
 	[ComVisible(true),
-		Guid("56A5F83C-AF01-4A8B-8C5E-0A97D40C7A16"),
+		Guid(ComGuids.GUID_IFINISH),
 		InterfaceType(ComInterfaceType.InterfaceIsDual)
 	]
 	public interface IFinish
@@ -342,7 +342,7 @@ namespace albelix.Xml
 	}	
 
 	[ComVisible(true),
-		Guid("B52626D1-2DDE-43dd-B561-02BDC15AA2D5"),
+		Guid(ComGuids.GUID_IOBJECTDEFINITION),
 		InterfaceType(ComInterfaceType.InterfaceIsDual)
 	]
 	public interface IObjectDefinition: IObject
@@ -356,7 +356,7 @@ namespace albelix.Xml
 	}	
 
 	[ComVisible(true),
-		Guid("736F0BC9-7EBC-42fb-A0CA-BA53E8B74916"),
+		Guid(ComGuids.GUID_IPOINT3D),
 		InterfaceType(ComInterfaceType.InterfaceIsDual)
 	]
 	public interface IPoint3d
@@ -384,7 +384,7 @@ namespace albelix.Xml
 	}
 
 	[ComVisible(true),
-		Guid("2B10A87A-C3CD-4537-BB27-7BDEF735A46B"),
+		Guid(ComGuids.GUID_ILOCATION),
 		InterfaceType(ComInterfaceType.InterfaceIsDual)
 	]
 	public interface ILocation: IPoint3d
@@ -412,7 +412,7 @@ namespace albelix.Xml
 	}
 
     [ComVisible(true),
-		Guid("5C364D4E-A00C-4fcb-922D-0ED86009ADEE"),
+		Guid(ComGuids.GUID_IGIRDER),
 		InterfaceType(ComInterfaceType.InterfaceIsDual)
 	]
     public interface IGirder : IRebar
@@ -448,7 +448,7 @@ namespace albelix.Xml
 
 
 	[ComVisible(true),
-		Guid("66787024-DDC0-41fc-AEEB-E252191938DD"),
+		Guid(ComGuids.GUID_IAREA),
 		InterfaceType(ComInterfaceType.InterfaceIsDual)
 	]
 	public interface IArea
@@ -568,7 +568,7 @@ namespace albelix.Xml
 
     
     [ComVisible(true),
-		Guid("BFDB94B2-CDD4-4718-BD1D-0FC4B351B7A2"),
+		Guid(ComGuids.GUID_IARTICLE),
 		InterfaceType(ComInterfaceType.InterfaceIsDual)
 	]
     public interface IArticle : IObject
@@ -701,7 +701,7 @@ namespace albelix.Xml
 	}
 
 	[ComVisible(true),
-		Guid("86F8B765-BE3C-483f-AC0C-E28B7494E2AC"),
+		Guid(ComGuids.GUID_IENTITY),
 		InterfaceType(ComInterfaceType.InterfaceIsDual)
 	]
 	public interface IEntity
@@ -740,7 +740,7 @@ namespace albelix.Xml
 	}
 
 	[ComVisible(true),
-		Guid("617E9CA2-64E6-426d-A1F0-2FF91D261630"),
+		Guid(ComGuids.GUID_ICARGOENTITY),
 		InterfaceType(ComInterfaceType.InterfaceIsDual)
 	]
 	public interface ICargoEntity: IEntity
@@ -769,7 +769,7 @@ namespace albelix.Xml
 	}
 
 	[ComVisible(true),
-		Guid("F6A3604F-67A4-4bf0-9622-D3BBE5559D4B"),
+		Guid(ComGuids.GUID_IATTRIBUTE),
 		InterfaceType(ComInterfaceType.InterfaceIsDual)
 	]
 	public interface  IAttribute

@@ -45,7 +45,7 @@ namespace albelix.Xml
 	[System.Runtime.InteropServices.ComVisible(true)]
 	[System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.None)]
 	[System.Runtime.InteropServices.ComDefaultInterface(typeof(ILayoutplan))]
-	[System.Runtime.InteropServices.Guid("2BC37BEE-C9C4-4b02-8022-E6E83E5DB505")]
+	[System.Runtime.InteropServices.Guid(ComGuids.CLSID_LAYOUTPLAN)]
     #endregion
 	public class Layoutplan : xx_RootElement, ILayoutplan
 	{

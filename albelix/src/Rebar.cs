@@ -12,7 +12,7 @@ namespace albelix.Xml
   /// </summary>
   [xx_ElementName("rebar")]
   [ClassInterface(ClassInterfaceType.None)]
-  [Guid("907D8248-7833-4dd8-9D9E-28D7BE694760")]
+  [Guid(ComGuids.CLSID_REBARDEFINITION)]
   [ComVisible(true)]
   [ComDefaultInterface(typeof(IRebar))]
   public class Rebar : albelix.Xml.Object, IRebar, IObject

@@ -10,7 +10,7 @@ namespace albelix.Xml
         ClassInterface(ClassInterfaceType.None),
         ComVisible(true),
         ComDefaultInterface(typeof(IReinforcement)),
-        Guid("689D7E15-5E2C-4b0e-B183-394DCC64B3A5")
+        Guid(ComGuids.CLSID_REINFORCEMENTDEFINITION)
     ]
 public class Reinforcement : Object, IReinforcement, IObject
     {

@@ -10,7 +10,7 @@ namespace albelix.Xml
     [
         ClassInterface(ClassInterfaceType.None),
         ComVisible(true),
-        Guid("3327CDF3-88D1-4424-96AB-1F7C93629DC8"),
+        Guid(ComGuids.CLSID_SLABDEFINITION),
         ComDefaultInterface(typeof(ISlabDefinition))
     ]
     public class SlabDefinition : GeometryDefinition, ISlabDefinition, IGeometryDefinition

@@ -8,7 +8,7 @@ namespace albelix.Xml
 	[xx_ElementName( "prefab", Version = "1.7.0.0" )]
 	[xx_ElementName( "slab", Version = "1.0.0.0" )]
 	[ClassInterface( ClassInterfaceType.None )]
-	[Guid( "9C495244-0DE5-469c-B521-9FC4BECC35FC" )]
+	[Guid( ComGuids.CLSID_SLABENTITY )]
 	[ComDefaultInterface( typeof( ISlabEntity ) )]
 	[ComVisible( true )]
 	public class SlabEntity : CargoEntity, ISlabEntity

@@ -11,7 +11,7 @@ namespace albelix.Xml
 	/// </summary>
 	[xx_ElementName( "support" )]
 	[ClassInterface( ClassInterfaceType.None )]
-	[Guid( "15B23F02-61C8-4036-9B87-C579BC64FD86" )]
+	[Guid( ComGuids.CLSID_SUPPORTDEFINITION )]
 	[ComDefaultInterface( typeof( ISupportDefinition ) )]
 	[ComVisible( true )]
 	public class SupportDefinition : GeometryDefinition, ISupportDefinition

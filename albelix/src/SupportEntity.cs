@@ -11,7 +11,7 @@ namespace albelix.Xml
 	/// </summary>
 	[xx_ElementName( "support" )]
 	[ClassInterface( ClassInterfaceType.None )]
-	[Guid( "E4D95083-08D1-404a-BFB0-31570A6C5A55" )]
+	[Guid( ComGuids.CLSID_SUPPORTENTITY )]
 	[ComDefaultInterface( typeof( ISupportEntity ) )]
 	[ComVisible( true )]
 	public class SupportEntity : CargoEntity, ISupportEntity
