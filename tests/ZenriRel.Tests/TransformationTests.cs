@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Linq;
+using System.Threading;
 using melrorio.DataTransformation;
 using Xunit;
 
@@ -58,6 +59,40 @@ namespace ZenriRel.Tests
             Assert.Equal(new[] { "a:1:B1", "b:12:B1" }, output.Rows.Cast<DataRow>().Select(r => r["Name"] + ":" + r["Qty"] + ":" + r["Batch"]));
             Assert.Equal(new[] { "skip" }, skipped.Rows.Cast<DataRow>().Select(r => r["Name"]));
             Assert.Contains(errors.Collection, e => e.Number == 1623 && e.ErrorType == xx_ErrorTypes.Error);
+            Assert.False(module.IsExecuting);
+        }
+
+        private class WaitingTask : xx_Task
+        {
+            public readonly ManualResetEvent Release = new ManualResetEvent(false);
+
+            public WaitingTask(xx_Flow flow) : base("wait", flow) { }
+
+            public override void Execute(xx_NameValueCollection data)
+            {
+                Release.WaitOne();
+            }
+        }
+
+        [Fact]
+        public void ModuleRunsInTheBackgroundOnceAtATime()
+        {
+            xx_Module module = new xx_Module("import", new xx_ErrorOutputCollection());
+            xx_Flow flow = new xx_Flow("rows", module);
+            flow.Source = new xx_DataSetSource(Source(new object[] { "a", "1" }), "In");
+            WaitingTask wait = new WaitingTask(flow);
+            flow.Source.StartTask = wait;
+            xx_ModuleVersion version = new xx_ModuleVersion(new Version(1, 0));
+            version.Flows.Add(flow);
+            module.Versions.Add(version);
+
+            module.BeginExec(new Version(1, 0));
+            Assert.Throws<InvalidOperationException>(() => module.BeginExec(new Version(1, 0)));
+            wait.Release.Set();
+            for (int i = 0; i < 100 && module.IsExecuting; i++)
+            {
+                Thread.Sleep(50);
+            }
             Assert.False(module.IsExecuting);
         }
 
