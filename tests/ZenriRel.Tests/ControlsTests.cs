@@ -23,6 +23,12 @@ namespace ZenriRel.Tests
             public double Length { get; set; }
         }
 
+        public class Delivery
+        {
+            public string Note { get; set; }
+            public int? Count { get; set; }
+        }
+
         private static DataTable Slabs()
         {
             DataTable table = new DataTable("slabs");
@@ -70,6 +76,27 @@ namespace ZenriRel.Tests
                 Assert.Equal(2, search.Find(0));
                 search.Controls[0].Text = "x";
                 Assert.Equal(-1, search.Find(0));
+            }
+        }
+
+        [Fact]
+        public void GridExportsItsRowsAsCsvWithQuotedTextAndEmptyNumbers()
+        {
+            using (Form form = new Form())
+            {
+                DataGridView grid = new DataGridView();
+                form.Controls.Add(grid);
+                grid.DataSource = new List<Delivery> { new Delivery { Note = "say \"hi\"" }, new Delivery { Note = "b", Count = 2 } };
+                form.Show();
+                string file = System.IO.Path.GetTempFileName();
+                xx_ExportInfo export = new xx_ExportInfo { DataGridView = grid, FileName = file, Delimiter = ";", OpenAfterExport = false };
+                export.ExportToFile();
+
+                string[] lines = System.IO.File.ReadAllLines(file);
+                Assert.Equal(3, lines.Length);
+                Assert.EndsWith(";\"say \"\"hi\"\"\";;", lines[1]);
+                Assert.EndsWith(";b;2;", lines[2]);
+                System.IO.File.Delete(file);
             }
         }
 
