@@ -113,6 +113,7 @@ namespace ZenriRel.Tests
                 form.Show();
 
                 Assert.Equal("name", xx_FindDialog.GetField(name));
+                form.Paste(new DataGridView(), new DataObject("x"));
                 xx_FindDialog find = new xx_FindDialog(form, "name");
                 Assert.Equal(1, find.FindNext("p-0"));
                 Assert.Equal(2, find.FindNext("p-0"));

@@ -57,6 +57,7 @@ namespace ZenriRel.Tests
             Assert.Equal(new object[] { "ann", 8, "ann-nail" }, new object[] { grouped.Rows[0]["customer"], Convert.ToInt32(grouped.Rows[0]["total"]), grouped.Rows[0]["label"] });
             Assert.Equal(new[] { "ann", "bob" }, orders.Distinct(orders.Columns["customer"]).SelectColumnValues<string>("customer", null, "customer"));
             Assert.Equal(3, Convert.ToInt32(orders.ComputeEx("xx_sumif(amount, item = 'nail')", "customer = 'ann'")));
+            Assert.Empty((object[])orders.ComputeEx("xx_array([item])", "customer = 'nobody'"));
 
             xx_DataTable customers = new xx_DataTable("customers");
             customers.Columns.Add("customer", typeof(string));
