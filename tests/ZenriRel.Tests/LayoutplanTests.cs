@@ -84,6 +84,28 @@ namespace ZenriRel.Tests
         }
 
         [Fact]
+        public void CargoGroupsChainedPilesAndContoursDropPointsByCoordinates()
+        {
+            Cargo cargo = new Cargo();
+            foreach (int x in new[] { 2200, 0, 1100 })
+            {
+                Pile pile = (Pile)cargo.AddPile(x);
+                pile.Length = 1000;
+                pile.Width = 1000;
+                pile.Interdistance = 200;
+                pile.SetLocation(x, 0, 0);
+            }
+            Assert.Equal(new[] { 0, 1100, 2200 }, cargo.GetGroupedPiles(PileGroupMethod.Neighbor).Single().Value.Select(p => p.PileNo));
+
+            Contour contour = new Contour();
+            contour.AddPoint(1, 2, 3);
+            contour.AddPoint(4, 5, 6);
+            contour.RemovePoint(new Point3d(1, 2, 3));
+            Assert.Equal(4, contour.GetPointAt(0).X);
+            Assert.Equal(1, contour.GetCount());
+        }
+
+        [Fact]
         public void ReadingRefusesOtherRootsAndNamespaces()
         {
             string file = Path.GetTempFileName();
