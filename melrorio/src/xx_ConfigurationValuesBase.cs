@@ -142,9 +142,9 @@ namespace melrorio
 						database.CreateParam("CultureCode", language));
 					if (null != reader)
 					{
+						reader.Close();
 						if (pId.Value is LID)
 							result = (LID)pId.Value;
-						reader.Close();
 					}
 					database.CloseConnection();
 				}

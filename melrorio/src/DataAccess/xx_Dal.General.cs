@@ -512,8 +512,8 @@ namespace melrorio.DataAccess
                 DbDataReader dr = datab.Execute("dbo.[xx_get_language_id]", CommandType.StoredProcedure, false, new DbParameter[] { datab.CreateParam("CultureCode", cultureCode), idParam });
                 if (dr != null)
                 {
-                    result = xx_DbConvert.ToNullableGuid(idParam.Value);
                     dr.Close();
+                    result = xx_DbConvert.ToNullableGuid(idParam.Value);
                 }
             }
 
