@@ -706,7 +706,7 @@ namespace melrorio
             {
                 return;
             }
-            m_sortInfo.SortAsc();
+            m_sortInfo.SortDesc();
 
             if (SortableDisplayUpdate != null)
             {

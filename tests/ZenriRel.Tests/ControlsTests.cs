@@ -103,6 +103,7 @@ namespace ZenriRel.Tests
         [Fact]
         public void BaseFormFiltersOnABoundFieldAndFindsTheNextMatch()
         {
+            using (xx_MainMenu main = new xx_MainMenu())
             using (xx_BaseForm form = new xx_BaseForm())
             {
                 BindingSource source = new BindingSource(Slabs(), null);
@@ -110,6 +111,7 @@ namespace ZenriRel.Tests
                 TextBox name = new TextBox();
                 name.DataBindings.Add("Text", source, "name");
                 form.Controls.Add(name);
+                form.MdiParent = main;
                 form.Show();
 
                 Assert.Equal("name", xx_FindDialog.GetField(name));
@@ -129,6 +131,9 @@ namespace ZenriRel.Tests
                 Assert.Single(source);
                 Assert.Equal(1, xx_BaseForm.FindInBindingSource(new BindingSource(Slabs(), null), "name", "P-02"));
                 Assert.Equal(-1, xx_BaseForm.FindInBindingSource(new BindingSource(Slabs(), null), "length", "P-02"));
+                form.ActiveControl = name;
+                form.SortDescending();
+                Assert.Equal("name DESC", source.Sort);
             }
         }
 
