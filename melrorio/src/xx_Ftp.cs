@@ -148,11 +148,11 @@ namespace melrorio {
                                     memory.Write(buffer, 0, read);
                                 }
                                 fileData = memory.ToArray();
-                                downloaded = true;
                             }
                         }
 
                         File.WriteAllBytes(destionationFile, fileData);
+                        downloaded = true;
                     }
                 }
             } catch(Exception ex) {
