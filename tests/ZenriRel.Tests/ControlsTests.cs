@@ -205,6 +205,24 @@ namespace ZenriRel.Tests
         }
 
         [Fact]
+        public void BrushDialogLinksOnlyADraggedImageFile()
+        {
+            string image = System.IO.Path.GetTempFileName();
+            new System.Drawing.Bitmap(1, 1).Save(image, System.Drawing.Imaging.ImageFormat.Png);
+            using (Form dialog = (Form)new xx_InteropWrapper(false).CreateBrushEditDialog())
+            {
+                MethodInfo dragOver = dialog.GetType().GetMethod("brushPreview_DragOver", BindingFlags.NonPublic | BindingFlags.Instance);
+                foreach (string file in new[] { image, "/no/such/brush.png" })
+                {
+                    DragEventArgs e = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { file }), 0, 0, 0, DragDropEffects.All, DragDropEffects.None);
+                    dragOver.Invoke(dialog, new object[] { dialog, e });
+                    Assert.Equal(file == image ? DragDropEffects.Link : DragDropEffects.None, e.Effect);
+                }
+            }
+            System.IO.File.Delete(image);
+        }
+
+        [Fact]
         public void LayoutPlanTreeShowsFloorsAndTheirSlabDefinitions()
         {
             Layoutplan plan = new Layoutplan();

@@ -1111,7 +1111,7 @@ namespace melrorio.Interop
 								e.Effect = DragDropEffects.Link;
 							}
 						}
-						catch (OutOfMemoryException) { }
+						catch (Exception) { }
 					}
 				}
 			}
