@@ -112,6 +112,8 @@ namespace ZenriRel.Tests
             Assert.Equal(new[] { xx_ErrorTypes.Warning, xx_ErrorTypes.Error, xx_ErrorTypes.Error }, errors.Collection.Select(e => e.ErrorType).ToArray());
             Assert.Equal(1602, errors.Collection[0].Number);
             Assert.Equal(1614, errors.Collection[2].Number);
+            Assert.Equal(errors.Collection, errors.GetList());
+            Assert.True(errors.Exists(xx_ErrorTypes.Warning, errors.Collection[0].Message));
         }
     }
 }

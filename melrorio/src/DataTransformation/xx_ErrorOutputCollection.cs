@@ -9,7 +9,7 @@ namespace melrorio.DataTransformation
 
         public xx_ErrorOutputCollection()
         {
-            m_collection = new xx_ErrorCollection();
+            Error = m_collection = new xx_ErrorCollection();
         }
 
         #region Collection
