@@ -116,7 +116,7 @@ namespace melrorio
 
         public bool IsColinearTo(xx_GeLineSeg3d line)
         {
-            return asVector3d().IsCoDirectional(line.asVector3d());
+            return asVector3d().IsCoDirectional(line.asVector3d()) && asVector3d().IsParallelTo(m_beginPt.GetVectorTo(line.m_beginPt));
         }
 
         /// <summary>

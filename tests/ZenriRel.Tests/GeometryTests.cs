@@ -45,6 +45,8 @@ namespace ZenriRel.Tests
         {
             Assert.Equal(new[] { new xx_GePoint3d(5, 0, 0), new xx_GePoint3d(5, 10, 0) }, Square(10).Get2DIntersections(new xx_GeLineSeg3d(5, -5, 0, 5, 15, 0)).OrderBy(p => p.Y));
             Assert.True(new xx_GeLineSeg3d(0, 0, 0, 10, 0, 0).IsOn(new xx_GePoint3d(5, 0, 0), new xx_GeTol(1e-9)));
+            Assert.True(new xx_GeLineSeg3d(0, 0, 0, 10, 0, 0).IsColinearTo(new xx_GeLineSeg3d(20, 0, 0, 30, 0, 0)));
+            Assert.False(new xx_GeLineSeg3d(0, 0, 0, 10, 0, 0).IsColinearTo(new xx_GeLineSeg3d(0, 1, 0, 10, 1, 0)));
             xx_GeInterval interval = xx_GeInterval.Parse("[-5 10]");
             Assert.Equal(-5, interval.Min);
             Assert.Equal(10, interval.Max);
